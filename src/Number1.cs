@@ -1,0 +1,60 @@
+using UnityEngine;
+
+/// <summary>
+/// One dial of the combination lock; clicking steps it through 0 to 9 and wraps.
+/// </summary>
+public class Number1 : MonoBehaviour
+{
+    /// <summary>
+    /// Static and true only while the dial shows 9; the lock check reads this flag.
+    /// </summary>
+    public static bool num1Gues = false;
+    private int num = 0;
+    private BoxCollider numCol;
+    private SpriteRenderer numRen;
+    // Use this for initialization
+    void Start ()
+    {
+        numCol = GetComponent<BoxCollider>();
+        numRen = GameObject.Find("lockLeft/num1").GetComponent<SpriteRenderer>();
+    }
+    // Update is called once per frame
+    void Update () {
+
+        if (Input.GetMouseButtonDown(0))
+        {
+            RaycastHit castHit;
+            Ray castPoin = Camera.main.ScreenPointToRay(Input.mousePosition);
+            if (numCol.Raycast(castPoin, out castHit, 100))
+            {
+                num++;
+                if (num == 10) { num = 0; }
+                numCount();
+                
+            }
+        }	
+	}
+    void numCount()
+    {
+        if (num == 9)
+        {
+            num1Gues = true;
+        }
+        else
+        {
+            num1Gues = false;
+        }
+        // The digit sprite stays hidden until the first click.
+        numRen.enabled = true;
+
+
+        for (int i = 0; i < 10; i++)
+        {
+            if (num == i)
+            {
+                // Needs sprites num/num0 to num/num9 under a Resources folder.
+                numRen.sprite = Resources.Load<Sprite>("num/num" + i);
+            }
+        }
+    }
+}

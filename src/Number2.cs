@@ -1,0 +1,62 @@
+using UnityEngine;
+
+/// <summary>
+/// One dial of the combination lock; clicking steps it through 0 to 9 and wraps.
+/// </summary>
+public class Number2 : MonoBehaviour
+{
+    /// <summary>
+    /// True only while the dial shows 0; since the counter starts at 0 but the flag starts false,
+    /// ten clicks are needed to reach it.
+    /// </summary>
+    public static bool num2Gues = false;
+    private int num = 0;
+    private BoxCollider numCol;
+    private SpriteRenderer numRen;
+    // Use this for initialization
+    void Start()
+    {
+        numCol = GetComponent<BoxCollider>();
+        numRen = GameObject.Find("lockLeft/num2").GetComponent<SpriteRenderer>();
+    }
+    // Update is called once per frame
+    void Update()
+    {
+
+        if (Input.GetMouseButtonDown(0))
+        {
+            RaycastHit castHit;
+            Ray castPoin = Camera.main.ScreenPointToRay(Input.mousePosition);
+            if (numCol.Raycast(castPoin, out castHit, 100))
+            {
+                num++;
+                if (num == 10) { num = 0; }
+                numCount();
+
+            }
+        }
+    }
+    void numCount()
+    {
+        if (num == 0)
+        {
+            num2Gues = true;
+        }
+        else
+        {
+            num2Gues = false;
+        }
+        // The digit sprite stays hidden until the first click.
+        numRen.enabled = true;
+
+
+        for (int i = 0; i < 10; i++)
+        {
+            if (num == i)
+            {
+                // Needs sprites num/num0 to num/num9 under a Resources folder.
+                numRen.sprite = Resources.Load<Sprite>("num/num" + i);
+            }
+        }
+    }
+}

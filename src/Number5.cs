@@ -1,0 +1,61 @@
+using UnityEngine;
+
+/// <summary>
+/// First dial of the right lock; clicking steps it through 0 to 9 and wraps.
+/// </summary>
+public class Number5 : MonoBehaviour
+{
+    /// <summary>
+    /// Static and true only while the dial shows 1; the lock check reads this flag.
+    /// </summary>
+    public static bool num5Gues = false;
+    private int num = 0;
+    private BoxCollider numCol;
+    private SpriteRenderer numRen;
+    // Use this for initialization
+    void Start()
+    {
+        numCol = GetComponent<BoxCollider>();
+        numRen = GameObject.Find("lockRight/num5").GetComponent<SpriteRenderer>();
+    }
+    // Update is called once per frame
+    void Update()
+    {
+
+        if (Input.GetMouseButtonDown(0))
+        {
+            RaycastHit castHit;
+            Ray castPoin = Camera.main.ScreenPointToRay(Input.mousePosition);
+            if (numCol.Raycast(castPoin, out castHit, 100))
+            {
+                num++;
+                if (num == 10) { num = 0; }
+                numCount();
+
+            }
+        }
+    }
+    void numCount()
+    {
+        if (num == 1)
+        {
+            num5Gues = true;
+        }
+        else
+        {
+            num5Gues = false;
+        }
+        // The digit sprite stays hidden until the first click.
+        numRen.enabled = true;
+
+
+        for (int i = 0; i < 10; i++)
+        {
+            if (num == i)
+            {
+                // Needs sprites num/num0 to num/num9 under a Resources folder.
+                numRen.sprite = Resources.Load<Sprite>("num/num" + i);
+            }
+        }
+    }
+}
