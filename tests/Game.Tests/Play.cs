@@ -1,0 +1,72 @@
+using System;
+using System.IO;
+using System.Reflection;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using UnityEngine.UI;
+
+// The game keeps its progress in static fields, so the tests run one at a time.
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
+
+/// <summary>
+/// Plays the host's part for a test, as Unity does when it opens a scene: each test starts from a
+/// fresh game (empty scene, no settings file, the game's static fields at their start values,
+/// English) and attaches the scene's scripts itself.
+/// </summary>
+public abstract class Play : IDisposable
+{
+    protected static readonly string PrefsDir = Path.Combine(Path.GetTempPath(), "game-tests-" + Environment.ProcessId);
+
+    protected Play()
+    {
+        Environment.SetEnvironmentVariable("PERSISTENT_DATA_PATH", PrefsDir);
+        Environment.SetEnvironmentVariable("LANG", "en_US.UTF-8");
+        if (Directory.Exists(PrefsDir)) Directory.Delete(PrefsDir, true);
+        Directory.CreateDirectory(PrefsDir);
+        Host.Reset();
+        Restart();
+        Inventory.lang = 2;
+    }
+
+    public void Dispose() { Host.Reset(); }
+
+    /// <summary>Puts every static field of the game's classes back to its start value, as a new process has it.</summary>
+    protected static void Restart()
+    {
+        foreach (Type type in typeof(Inventory).Assembly.GetTypes())
+        {
+            if (type.ContainsGenericParameters) continue;
+            foreach (FieldInfo field in type.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic))
+                if (!field.IsLiteral && !field.IsInitOnly)
+                    field.SetValue(null, field.FieldType.IsValueType ? Activator.CreateInstance(field.FieldType) : null);
+            type.TypeInitializer?.Invoke(null, null);
+        }
+    }
+
+    /// <summary>Loads a scene as the game does (at the end of a frame); the caller then attaches its scripts.</summary>
+    protected static void Open(string scene)
+    {
+        SceneManager.LoadScene(scene);
+        Host.Frame();
+    }
+
+    protected static T Attach<T>(string objectName) where T : MonoBehaviour, new()
+    {
+        return GameObject.Find(objectName).AddComponent<T>();
+    }
+
+    /// <summary>Places an object where a click reaches it and no other object stands.</summary>
+    protected static GameObject Place(string objectName, float x, float y)
+    {
+        GameObject go = GameObject.Find(objectName);
+        go.transform.position = new Vector3(x, y, 0f);
+        return go;
+    }
+
+    protected static string Active { get { return SceneManager.GetActiveScene().name; } }
+    protected static string Narration { get { return GameObject.Find("ContrlPanel").GetComponent<Text>().text; } }
+    protected static bool Shown(int button) { return GameObject.Find("Button" + button).GetComponent<Button>().enabled; }
+    protected static string Label(int button) { return Shown(button) ? GameObject.Find("Button" + button).GetComponent<Text>().text : null; }
+    protected static void Press(int button) { Host.Click(GameObject.Find("Button" + button)); }
+    protected static bool Playing(string objectName) { return GameObject.Find(objectName).GetComponent<AudioSource>().isPlaying; }
+}
