@@ -12,8 +12,7 @@ public class MainMenuTests : Play
 
     void MainScreen()
     {
-        new GameObject("ItemDatabase") { tag = "Item Database" }.AddComponent<ItemDatabase>();
-        Attach<Inventory>("Inventory");
+        Bag();
         menu = Attach<ButMenu>("Canvas");
         Host.Frame();
     }

@@ -63,6 +63,29 @@ public abstract class Play : IDisposable
         return go;
     }
 
+    /// <summary>The bag as the scenes hold it: the item database on an object tagged "Item Database",
+    /// then Inventory, whose page and hint prefabs are blank objects, as art is.</summary>
+    protected static Inventory Bag()
+    {
+        new GameObject("ItemDatabase") { tag = "Item Database" }.AddComponent<ItemDatabase>();
+        Inventory inventory = Attach<Inventory>("Inventory");
+        inventory.HelpObjPref = new GameObject("HelpPrefab");
+        inventory.DiaryObjPref = new GameObject("DiaryPrefab");
+        inventory.smallDiaryObjPref = new GameObject("SmallDiaryPrefab");
+        inventory.endDiaryObjPref = new GameObject("EndDiaryPrefab");
+        foreach (GameObject prefab in new[] { inventory.HelpObjPref, inventory.DiaryObjPref, inventory.smallDiaryObjPref, inventory.endDiaryObjPref })
+            UnityEngine.Object.DontDestroyOnLoad(prefab);
+        return inventory;
+    }
+
+    static readonly float[] slotDivisor = { 4f, 3f, 2.4f, 2f, 1.715f, 1.502f };
+
+    /// <summary>Clicks slot 1 to 6 of the bar (GUI space: x = width / divisor, y = 0, width/12 square).</summary>
+    protected static void Slot(int n)
+    {
+        Host.Click(new Vector3(Screen.width / slotDivisor[n - 1] + Screen.width / 24f, Screen.height - Screen.width / 24f, 0f));
+    }
+
     protected static string Active { get { return SceneManager.GetActiveScene().name; } }
     protected static string Narration { get { return GameObject.Find("ContrlPanel").GetComponent<Text>().text; } }
     protected static bool Shown(int button) { return GameObject.Find("Button" + button).GetComponent<Button>().enabled; }
