@@ -134,4 +134,37 @@ public class ContrlPanel : MonoBehaviour {
 		yield return new WaitForSeconds (2.6f);
 		SceneManager.LoadScene (scene);
 	}
+
+	/// <summary>
+	/// The progress is the static bool and int fields of the game's classes, the ones a new game
+	/// resets; walking them keeps the save in step with every flag the scripts add.
+	/// </summary>
+	IEnumerable<FieldInfo> progress () {
+		foreach (System.Type type in typeof(ContrlPanel).Assembly.GetTypes ()) {
+			foreach (FieldInfo field in type.GetFields (BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic)) {
+				if ((field.FieldType == typeof(bool) || field.FieldType == typeof(int)) && !field.IsLiteral && !field.IsInitOnly) {
+					yield return field;
+				}
+			}
+		}
+	}
+
+	// Inventory.Start reads "CreateLoad" and "lang"; Inventory.levelnumber is the room the pause
+	// screen was opened from.
+	void savePosition () {
+		PlayerPrefs.SetString ("CreateLoad", "true");
+		PlayerPrefs.SetInt ("lang", Inventory.lang);
+		foreach (FieldInfo field in progress ()) {
+			object value = field.GetValue (null);
+			PlayerPrefs.SetInt (field.DeclaringType.Name + "." + field.Name, value is bool ? ((bool)value ? 1 : 0) : (int)value);
+		}
+	}
+
+	void loadPosition () {
+		foreach (FieldInfo field in progress ()) {
+			int value = PlayerPrefs.GetInt (field.DeclaringType.Name + "." + field.Name);
+			field.SetValue (null, field.FieldType == typeof(bool) ? (object)(value == 1) : value);
+		}
+		SceneManager.LoadScene (Inventory.levelnumber);
+	}
 }

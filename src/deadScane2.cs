@@ -86,6 +86,9 @@ public class deadScane2 : MonoBehaviour {
 			Menu = Instantiate (MenuBut);
 			Menu.name = "menu";
 
+			Continue.GetComponent<Button> ().onClick.AddListener (() => { ContBut (); });
+			Menu.GetComponent<Button> ().onClick.AddListener (() => { loadMenu (); });
+
         if (Inventory.lang == 1)
         {
             if (ButPaused.CreateLoad == true)
