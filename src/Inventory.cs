@@ -84,8 +84,7 @@ public class Inventory : MonoBehaviour {
         else
         {
             // lang codes: 1 is Russian, shared by Ukrainian and Belarusian systems; 2 is English
-            // and the default for any other language; 3 is French; 4 is taken when the system
-            // reports Dutch and selects the German texts.
+            // and the default for any other language; 3 is French; 4 is German.
             if ((Application.systemLanguage == SystemLanguage.Russian) || (Application.systemLanguage == SystemLanguage.Ukrainian) || (Application.systemLanguage == SystemLanguage.Belarusian))
             {
                 lang = 1;
@@ -94,7 +93,7 @@ public class Inventory : MonoBehaviour {
             {
                 lang = 3;
             }
-            else if (Application.systemLanguage == SystemLanguage.Dutch)
+            else if (Application.systemLanguage == SystemLanguage.German)
             {
                 lang = 4;
             }
