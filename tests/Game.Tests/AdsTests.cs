@@ -1,0 +1,25 @@
+using System.Reflection;
+using UnityEngine;
+using UnityEngine.Advertisements;
+using Xunit;
+
+/// <summary>J9: the ad service's start, through UnityAdsInitializer on the ad stand-in.</summary>
+public class AdsTests : Play
+{
+    [Fact]
+    public void Ads_initialize_once_with_the_android_id()
+    {
+        Attach<UnityAdsInitializer>("UnityAds");
+        Host.Frame();
+        Assert.True(Advertisement.isInitialized);
+        Assert.Equal("YOUR_ANDROID_GAME_ID", Advertisement.gameId);
+        Assert.False(Advertisement.testMode);
+
+        // A later scene's initializer, given another id in the inspector, leaves the service as it is.
+        Open("Scane1");
+        UnityAdsInitializer later = Attach<UnityAdsInitializer>("UnityAds");
+        typeof(UnityAdsInitializer).GetField("androidGameId", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(later, "other");
+        Host.Frame();
+        Assert.Equal("YOUR_ANDROID_GAME_ID", Advertisement.gameId);
+    }
+}
