@@ -247,7 +247,7 @@ public class ButMenu : MonoBehaviour {
         OpenDoor.textLock = false;
         crestHit.crestVisible = false;
         crestHit.girlVisible = false;
-        crestHit.trigerCrest1 = false;
+        crestHit.trigerCrest1 = true;
         HandShow.handshow = false;
         ButHall.manHallGone = false;
 

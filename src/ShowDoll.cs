@@ -86,7 +86,7 @@ public class ShowDoll : MonoBehaviour
 						bibaAud.Stop ();
 					}
 
-					if (Inventory.lang == 2) {
+					if (Inventory.lang != 1) {
 						var bibaAud = GameObject.Find ("bobinaAnim/bobina1Eng").GetComponent<AudioSource> ();
 						bibaAud.Stop ();
 					}
@@ -98,7 +98,7 @@ public class ShowDoll : MonoBehaviour
 						bibaAud.Stop ();
 					}
 
-					if (Inventory.lang == 2) {
+					if (Inventory.lang != 1) {
 						var bibaAud = GameObject.Find ("bobinaAnim/bobina2Eng").GetComponent<AudioSource> ();
 						bibaAud.Stop ();
 					}
@@ -110,7 +110,7 @@ public class ShowDoll : MonoBehaviour
 						bibaAud.Stop ();
 					}
 
-					if (Inventory.lang == 2) {
+					if (Inventory.lang != 1) {
 						var bibaAud = GameObject.Find ("bobinaAnim/bobina3Eng").GetComponent<AudioSource> ();
 						bibaAud.Stop ();
 					}
@@ -122,7 +122,7 @@ public class ShowDoll : MonoBehaviour
 						bibaAud.Stop ();
 					}
 
-					if (Inventory.lang == 2) {
+					if (Inventory.lang != 1) {
 						var bibaAud = GameObject.Find ("bobinaAnim/bobina4Eng").GetComponent<AudioSource> ();
 						bibaAud.Stop ();
 					}
