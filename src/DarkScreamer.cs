@@ -51,6 +51,13 @@ public class DarkScreamer : MonoBehaviour {
 
 	void Update ()
 	{
+		// The flashlight taken with no code typed (UnderBed.darkroom) starts the blackout once the
+		// player is out from under the bed (offscreamer clear).
+		if (UnderBed.darkroom == true && offscreamer == false && screamerDarkStart == false)
+		{
+			screamerDarkStart = true;
+			StartCoroutine ("Light");
+		}
 		// svetOff is set only by Light, so nothing here runs before the blackout.
 		if (screamerDarkStart == true && svetOff == true) 
 		{
