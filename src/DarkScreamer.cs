@@ -51,9 +51,8 @@ public class DarkScreamer : MonoBehaviour {
 
 	void Update ()
 	{
-		// The flashlight taken with no code typed (UnderBed.darkroom) starts the blackout once the
-		// player is out from under the bed (offscreamer clear).
-		if (UnderBed.darkroom == true && offscreamer == false && screamerDarkStart == false)
+		// The flashlight taken with no code typed (UnderBed.darkroom) starts the blackout.
+		if (UnderBed.darkroom == true && screamerDarkStart == false)
 		{
 			screamerDarkStart = true;
 			StartCoroutine ("Light");

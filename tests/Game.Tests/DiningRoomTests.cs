@@ -37,9 +37,7 @@ public class DiningRoomTests : Play
     [Fact]
     public void Mop_brings_the_body_down_reel_two_and_scream_scalpel_opens_it_for_the_health_key()
     {
-        // The mop from the bathroom in slot 1, the first tape heard; trigerCrest1 at its start
-        // value, which Play's reset leaves false (a class initializer does not run twice).
-        crestHit.trigerCrest1 = true;
+        // The mop from the bathroom in slot 1, the first tape heard.
         Inventory.svabrInv = true;
         Inventory.svabrNum = Inventory.InvetoryObjNum = 1;
         Inventory.bobinaKol = 1;

@@ -1,5 +1,7 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using UnityEngine;
 using UnityEngine.SceneManagement;
@@ -30,17 +32,17 @@ public abstract class Play : IDisposable
 
     public void Dispose() { Host.Reset(); }
 
+    // The start values of the game's static fields, read before any test changed them.
+    static readonly List<(FieldInfo field, object value)> startValues = typeof(Inventory).Assembly.GetTypes()
+        .Where(type => !type.ContainsGenericParameters)
+        .SelectMany(type => type.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic))
+        .Where(field => !field.IsLiteral && !field.IsInitOnly)
+        .Select(field => (field, field.GetValue(null))).ToList();
+
     /// <summary>Puts every static field of the game's classes back to its start value, as a new process has it.</summary>
     protected static void Restart()
     {
-        foreach (Type type in typeof(Inventory).Assembly.GetTypes())
-        {
-            if (type.ContainsGenericParameters) continue;
-            foreach (FieldInfo field in type.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic))
-                if (!field.IsLiteral && !field.IsInitOnly)
-                    field.SetValue(null, field.FieldType.IsValueType ? Activator.CreateInstance(field.FieldType) : null);
-            type.TypeInitializer?.Invoke(null, null);
-        }
+        foreach (var (field, value) in startValues) field.SetValue(null, value);
     }
 
     /// <summary>Loads a scene as the game does (at the end of a frame); the caller then attaches its scripts.</summary>

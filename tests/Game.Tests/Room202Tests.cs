@@ -67,8 +67,8 @@ public class Room202Tests : Play
 
         TakeFlashlight();
         Assert.True(Inventory.flashlightInv);
-        Assert.Equal("You feel the room is getting colder. Something has changed...", Narration);
-        Host.Run(2.8f);
+        Assert.True(Seen("202_3"));
+        Host.Run(1.8f);
         Assert.False(Playing("electro_202"));
         Host.Run(0.3f);
         Assert.True(Playing("electro_202"));
