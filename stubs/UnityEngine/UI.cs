@@ -26,11 +26,11 @@ namespace UnityEngine.UI
     {
         public ButtonClickedEvent onClick = new ButtonClickedEvent();
 
+        // Listeners added in code are not part of the original, so a clone starts without them.
         internal override Component CloneFor()
         {
             Button copy = (Button)base.CloneFor();
             copy.onClick = new ButtonClickedEvent();
-            copy.onClick.listeners.AddRange(onClick.listeners);
             return copy;
         }
 
