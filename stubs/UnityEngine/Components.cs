@@ -23,7 +23,6 @@ namespace UnityEngine
     /// else the one of "Main Camera" (a blank one stands at (0,0,-10), size 5).</summary>
     public sealed class Camera : Behaviour
     {
-        public bool orthographic = true;
         public float orthographicSize = 5f;
 
         public static Camera main
@@ -63,10 +62,7 @@ namespace UnityEngine
         {
             hitInfo = new RaycastHit();
             float t;
-            if (!enabled || destroyed || !Hit(ray, out t) || t > maxDistance) return false;
-            hitInfo.distance = t;
-            hitInfo.point = ray.origin + ray.direction * t;
-            return true;
+            return enabled && !destroyed && Hit(ray, out t) && t <= maxDistance;
         }
 
         internal virtual bool Hit(Ray ray, out float t) { t = 0f; return false; }
@@ -122,12 +118,9 @@ namespace UnityEngine
         }
     }
 
-    public class AudioClip : Object { }
-
     public sealed class AudioSource : Behaviour
     {
         public float volume = 1f, panStereo;
-        public AudioClip clip;
         public bool isPlaying { get; private set; }
         public void Play() { isPlaying = true; }
         public void Stop() { isPlaying = false; }
@@ -198,7 +191,6 @@ namespace UnityEngine
         /// the first button hit uses the click up.</summary>
         public static bool Button(Rect position, Texture image, GUIStyle style) { return Hit(position); }
         public static bool Button(Rect position, string text, GUIStyle style) { return Hit(position); }
-        public static bool Button(Rect position, string text) { return Hit(position); }
         public static void DrawTexture(Rect position, Texture image) { }
         public static void Box(Rect position, string text) { }
 

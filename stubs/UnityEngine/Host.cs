@@ -129,10 +129,7 @@ namespace UnityEngine
 
         internal static void Call(MonoBehaviour mb, string message)
         {
-            MethodInfo m = Method(mb.GetType(), message, false);
-            if (m == null) return;
-            object result = m.Invoke(mb, null);
-            if (result is IEnumerator routine) mb.StartCoroutine(routine);
+            Method(mb.GetType(), message, false)?.Invoke(mb, null);
         }
 
         static readonly Dictionary<(Type, string, bool), MethodInfo> methods = new Dictionary<(Type, string, bool), MethodInfo>();

@@ -56,7 +56,6 @@ namespace UnityEngine
         internal bool keep;
         public string tag = "Untagged";
         public Transform transform { get; }
-        public GameObject gameObject { get { return this; } }
 
         public GameObject() : this("New Game Object") { }
         public GameObject(string name)
@@ -101,33 +100,22 @@ namespace UnityEngine
                 foreach (GameObject go in child.gameObject.Tree()) yield return go;
         }
 
-        public void SendMessage(string methodName, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver)
-        {
-            Deliver(new[] { this }, methodName, value, options);
-        }
-        public void SendMessage(string methodName, SendMessageOptions options) { SendMessage(methodName, null, options); }
-
         public void BroadcastMessage(string methodName, object parameter = null, SendMessageOptions options = SendMessageOptions.RequireReceiver)
         {
-            Deliver(Tree().ToList(), methodName, parameter, options);
-        }
-        public void BroadcastMessage(string methodName, SendMessageOptions options) { BroadcastMessage(methodName, null, options); }
-
-        static void Deliver(IList<GameObject> targets, string methodName, object value, SendMessageOptions options)
-        {
             bool received = false;
-            foreach (GameObject go in targets)
+            foreach (GameObject go in Tree().ToList())
                 foreach (MonoBehaviour mb in go.components.OfType<MonoBehaviour>().ToList())
                 {
                     MethodInfo m = Host.Method(mb.GetType(), methodName, true);
                     if (m == null || mb.destroyed) continue;
                     received = true;
-                    object result = m.Invoke(mb, m.GetParameters().Length == 1 ? new[] { value } : null);
+                    object result = m.Invoke(mb, m.GetParameters().Length == 1 ? new[] { parameter } : null);
                     if (result is IEnumerator routine) mb.StartCoroutine(routine);
                 }
             if (!received && options == SendMessageOptions.RequireReceiver)
-                Console.Error.WriteLine("SendMessage " + methodName + " has no receiver!");
+                Console.Error.WriteLine("BroadcastMessage " + methodName + " has no receiver!");
         }
+        public void BroadcastMessage(string methodName, SendMessageOptions options) { BroadcastMessage(methodName, null, options); }
 
         public static GameObject Find(string name)
         {
@@ -186,14 +174,10 @@ namespace UnityEngine
     {
         public GameObject gameObject { get; internal set; }
         public Transform transform { get { return gameObject.transform; } }
-        public string tag { get { return gameObject.tag; } set { gameObject.tag = value; } }
         public override string name { get { return gameObject.name; } set { gameObject.name = value; } }
 
         public T GetComponent<T>() where T : Component { return gameObject.GetComponent<T>(); }
         public Component GetComponent(string type) { return gameObject.GetComponent(type); }
-        public void SendMessage(string methodName, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver) { gameObject.SendMessage(methodName, value, options); }
-        public void BroadcastMessage(string methodName, object parameter = null, SendMessageOptions options = SendMessageOptions.RequireReceiver) { gameObject.BroadcastMessage(methodName, parameter, options); }
-        public void BroadcastMessage(string methodName, SendMessageOptions options) { gameObject.BroadcastMessage(methodName, options); }
 
         internal virtual void Added() { }
         internal virtual Component CloneFor() { return (Component)CopyFields(); }
@@ -248,7 +232,6 @@ namespace UnityEngine
         }
         public Vector3 lossyScale { get { return parent == null ? localScale : Vector3.Scale(parent.lossyScale, localScale); } }
         public Transform root { get { return parent == null ? this : parent.root; } }
-        public int childCount { get { return children.Count; } }
 
         public void SetParent(Transform p, bool worldPositionStays = true)
         {

@@ -98,8 +98,8 @@ public class ControlPanelTests : Play
     {
         Open("Scane6");
         Attach<ContrlPanel>("ContrlPanel");
-        Attach<WellScreamer>("ManScreamer").tag = "ManScreamer";
-        Attach<HandShow>("hand").tag = "HandKey";
+        Attach<WellScreamer>("ManScreamer").gameObject.tag = "ManScreamer";
+        Attach<HandShow>("hand").gameObject.tag = "HandKey";
         Host.Run(5.5f);
         Assert.Equal("Reach the key", Label(3));
         Press(3);

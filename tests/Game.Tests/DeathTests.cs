@@ -45,7 +45,7 @@ public class DeathTests : Play
     {
         Inventory.levelnumber = 15;
         ButPaused.CreateLoad = true;
-        Attach<ContrlPanel>("ContrlPanel").BroadcastMessage("savePosition");
+        Attach<ContrlPanel>("ContrlPanel").gameObject.BroadcastMessage("savePosition");
         Die("Scane19");
         Host.Run(6f);
         Assert.Equal(1f, GameObject.Find("continue").GetComponent<Text>().color.r);

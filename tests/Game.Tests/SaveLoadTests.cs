@@ -51,7 +51,7 @@ public class SaveLoadTests : Play
         Inventory.lang = 3;
         Inventory.levelnumber = 17;
         UnderBed.darkroom = true;
-        Attach<ContrlPanel>("ContrlPanel").BroadcastMessage("savePosition");
+        Attach<ContrlPanel>("ContrlPanel").gameObject.BroadcastMessage("savePosition");
         Host.Reset();
         Restart();
         ButMenu menu = MainScreen();
@@ -61,7 +61,7 @@ public class SaveLoadTests : Play
         Assert.Equal("Scane1", Active);
         Assert.False(UnderBed.darkroom);
 
-        Attach<ContrlPanel>("ContrlPanel").BroadcastMessage("loadPosition");
+        Attach<ContrlPanel>("ContrlPanel").gameObject.BroadcastMessage("loadPosition");
         Host.Frame();
         Assert.Equal("Scane17", Active);
         Assert.True(UnderBed.darkroom);

@@ -20,8 +20,8 @@ public class WellTests : Play
         }
         if (scene == "Scane6")
         {
-            Attach<WellScreamer>("ManScreamer").tag = "ManScreamer";
-            Attach<HandShow>("hand").tag = "HandKey";
+            Attach<WellScreamer>("ManScreamer").gameObject.tag = "ManScreamer";
+            Attach<HandShow>("hand").gameObject.tag = "HandKey";
             Place("6", 4f, -2f).GetComponent<SphereCollider>();
             GameObject crest = Place("curf", -5f, -2f);
             crest.tag = "Crest";
