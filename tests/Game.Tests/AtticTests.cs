@@ -50,8 +50,6 @@ public class AtticTests : Play
         Host.Click(GameObject.Find("BagBut"));
     }
 
-    static void Click(string name) { Host.Click(GameObject.Find(name)); }
-    static bool Seen(string name) { return GameObject.Find(name).GetComponent<SpriteRenderer>().enabled; }
 
     /// <summary>The pillars' close-up (lit), each pillar turned to its room (a turn takes 0.2 s),
     /// and the portal opening.</summary>

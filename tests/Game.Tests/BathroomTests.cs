@@ -36,7 +36,6 @@ public class BathroomTests : Play
         Host.Frame();
     }
 
-    static void Click(string name) { Host.Click(GameObject.Find(name)); }
 
     [Fact]
     public void Ghost_soda_wet_under_the_tap_head_once_tank_key_broom_and_page_two()

@@ -32,7 +32,6 @@ public class DiningRoomTests : Play
         Host.Frame();
     }
 
-    static void Click(string name) { Host.Click(GameObject.Find(name)); }
 
     [Fact]
     public void Mop_brings_the_body_down_reel_two_and_scream_scalpel_opens_it_for_the_health_key()

@@ -48,13 +48,7 @@ public class HallTests : Play
         go.GetComponent<SpriteRenderer>().enabled = false;
     }
 
-    static bool Seen(string name) { return GameObject.Find(name).GetComponent<SpriteRenderer>().enabled; }
     static bool Controls { get { return GameObject.Find("ContrlPanel").GetComponent<Text>().enabled; } }
-
-    static void Click(string name, int times = 1)
-    {
-        for (int n = 0; n < times; n++) Host.Click(GameObject.Find(name));
-    }
 
     [Fact]
     public void Hall_turns_figure_runs_once_then_upstairs()

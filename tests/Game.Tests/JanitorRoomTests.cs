@@ -40,8 +40,6 @@ public class JanitorRoomTests : Play
         Host.Click(GameObject.Find("BagBut"));
     }
 
-    static void Click(string name) { Host.Click(GameObject.Find(name)); }
-    static bool Seen(string name) { return GameObject.Find(name).GetComponent<SpriteRenderer>().enabled; }
 
     static void Turn(int wheel, int clicks)
     {

@@ -93,5 +93,7 @@ public abstract class Play : IDisposable
     protected static bool Shown(int button) { return GameObject.Find("Button" + button).GetComponent<Button>().enabled; }
     protected static string Label(int button) { return Shown(button) ? GameObject.Find("Button" + button).GetComponent<Text>().text : null; }
     protected static void Press(int button) { Host.Click(GameObject.Find("Button" + button)); }
+    protected static void Click(string objectName, int times = 1) { for (int n = 0; n < times; n++) Host.Click(GameObject.Find(objectName)); }
+    protected static bool Seen(string objectName) { return GameObject.Find(objectName).GetComponent<SpriteRenderer>().enabled; }
     protected static bool Playing(string objectName) { return GameObject.Find(objectName).GetComponent<AudioSource>().isPlaying; }
 }

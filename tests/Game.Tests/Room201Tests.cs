@@ -37,7 +37,6 @@ public class Room201Tests : Play
         Host.Frame();
     }
 
-    static void Click(string name) { Host.Click(GameObject.Find(name)); }
 
     [Fact]
     public void Painting_falls_and_the_dialled_safe_gives_the_janitor_key_and_a_reel()

@@ -39,8 +39,6 @@ public class Room202Tests : Play
         Host.Frame();
     }
 
-    static void Click(string name) { Host.Click(GameObject.Find(name)); }
-    static bool Seen(string name) { return GameObject.Find(name).GetComponent<SpriteRenderer>().enabled; }
 
     static void Type(string letters)
     {

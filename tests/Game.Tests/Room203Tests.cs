@@ -30,7 +30,6 @@ public class Room203Tests : Play
         Host.Frame();
     }
 
-    static void Click(string name) { Host.Click(GameObject.Find(name)); }
 
     [Fact]
     public void Box_loads_the_gun_and_the_womans_page_ends_in_a_faint()
