@@ -124,6 +124,10 @@ public class ContrlPanel : MonoBehaviour {
 		GameObject.Find ("MenuBut").BroadcastMessage ("offBag", SendMessageOptions.DontRequireReceiver);
 	}
 
+	void HideMenu () {
+		GameObject.Find ("MenuBut").BroadcastMessage ("offMenu", SendMessageOptions.DontRequireReceiver);
+	}
+
 	void LevelButLong (string scene) {
 		GameObject.Find ("Fon").BroadcastMessage ("BlackLong", SendMessageOptions.DontRequireReceiver);
 		StartCoroutine ("LevelLong", scene);
@@ -137,12 +141,13 @@ public class ContrlPanel : MonoBehaviour {
 
 	/// <summary>
 	/// The progress is the static bool and int fields of the game's classes, the ones a new game
-	/// resets; walking them keeps the save in step with every flag the scripts add.
+	/// resets; walking them keeps the save in step with every flag the scripts add. The language
+	/// is a setting, kept under "lang", and is not part of it.
 	/// </summary>
 	IEnumerable<FieldInfo> progress () {
 		foreach (System.Type type in typeof(ContrlPanel).Assembly.GetTypes ()) {
 			foreach (FieldInfo field in type.GetFields (BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic)) {
-				if ((field.FieldType == typeof(bool) || field.FieldType == typeof(int)) && !field.IsLiteral && !field.IsInitOnly) {
+				if ((field.FieldType == typeof(bool) || field.FieldType == typeof(int)) && !field.IsLiteral && !field.IsInitOnly && field != typeof(Inventory).GetField ("lang")) {
 					yield return field;
 				}
 			}

@@ -75,7 +75,7 @@ public class DarkScreamer : MonoBehaviour {
 			}
 			if (Inventory.flashLightOn == false && svettriger == true && screamerDarkStart == true && LookMashinka.keyHandsome == false && LookMashinka.keyKonami == false)
 			{
-				mainOffRen.enabled = false;
+				mainOffLightRen.enabled = false;
 				mainDarkRen.enabled = true;
 
 				mainOnCol.enabled = false;

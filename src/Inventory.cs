@@ -1754,19 +1754,19 @@ public class Inventory : MonoBehaviour {
                                                                             }
                                                                             else
                                                                             {
-                                                                                if (mandead == true && combinv == false && crestHit.crestInventory == true)
+                                                                                if (crestcoliderman.mangone == true && combinv == false && crestHit.crestInventory == true)
                                                                                 {
                                                                                     textHelp.text = "Интересно, что будет, если к веревке привязать крюк?";
                                                                                 }
                                                                                 else
                                                                                 {
-                                                                                    if (mandead == false && putingDoll == true)
+                                                                                    if (crestcoliderman.mangone == false && putingDoll == true)
                                                                                     {
                                                                                         textHelp.text = "Святой крест — лучшая защита от нечести.";
                                                                                     }
                                                                                     else
                                                                                     {
-                                                                                        if (mandead == false && crestinv == false)
+                                                                                        if (crestcoliderman.mangone == false && crestinv == false)
                                                                                         {
                                                                                             textHelp.text = "Наверное кресту не место в коляске. Возможно в нее стоит положить, что-то более похожее на ребенка.";
                                                                                         }
@@ -1900,19 +1900,19 @@ public class Inventory : MonoBehaviour {
                                                                             }
                                                                             else
                                                                             {
-                                                                                if (mandead == true && combinv == false && crestHit.crestInventory == true)
+                                                                                if (crestcoliderman.mangone == true && combinv == false && crestHit.crestInventory == true)
                                                                                 {
                                                                                     textHelp.text = "What would happen if you attached the hook to a rope?";
                                                                                 }
                                                                                 else
                                                                                 {
-                                                                                    if (mandead == false && putingDoll == true)
+                                                                                    if (crestcoliderman.mangone == false && putingDoll == true)
                                                                                     {
                                                                                         textHelp.text = "Holy crucifix - the best against dark creatures.";
                                                                                     }
                                                                                     else
                                                                                     {
-                                                                                        if (mandead == false && crestinv == false)
+                                                                                        if (crestcoliderman.mangone == false && crestinv == false)
                                                                                         {
                                                                                             textHelp.text = "You guess crucifixes don't belong in prams. Better replace it with something more \"baby-like\".";
                                                                                         }
@@ -2046,19 +2046,19 @@ public class Inventory : MonoBehaviour {
                                                                             }
                                                                             else
                                                                             {
-                                                                                if (mandead == true && combinv == false && crestHit.crestInventory == true)
+                                                                                if (crestcoliderman.mangone == true && combinv == false && crestHit.crestInventory == true)
                                                                                 {
                                                                                     textHelp.text = "Je me demande ce qui va se passer si j'attache ce crochet à une corde.";
                                                                                 }
                                                                                 else
                                                                                 {
-                                                                                    if (mandead == false && putingDoll == true)
+                                                                                    if (crestcoliderman.mangone == false && putingDoll == true)
                                                                                     {
                                                                                         textHelp.text = "Un crucifix - la meilleure arme contre les créatures du diable.";
                                                                                     }
                                                                                     else
                                                                                     {
-                                                                                        if (mandead == false && crestinv == false)
+                                                                                        if (crestcoliderman.mangone == false && crestinv == false)
                                                                                         {
                                                                                             textHelp.text = "Je suppose qu'un crucifix n'a rien à faire dans un landau. Il vaut mieux y mettre quelque chose qui convienne mieux à un bébé.";
                                                                                         }
@@ -2192,19 +2192,19 @@ public class Inventory : MonoBehaviour {
                                                                             }
                                                                             else
                                                                             {
-                                                                                if (mandead == true && combinv == false && crestHit.crestInventory == true)
+                                                                                if (crestcoliderman.mangone == true && combinv == false && crestHit.crestInventory == true)
                                                                                 {
                                                                                     textHelp.text = "Ich frage mich, was passieren würde, wenn den Haken am Seil binden?";
                                                                                 }
                                                                                 else
                                                                                 {
-                                                                                    if (mandead == false && putingDoll == true)
+                                                                                    if (crestcoliderman.mangone == false && putingDoll == true)
                                                                                     {
                                                                                         textHelp.text = "Heilig-Kreuz — der beste Schutz gegen das Böse.";
                                                                                     }
                                                                                     else
                                                                                     {
-                                                                                        if (mandead == false && crestinv == false)
+                                                                                        if (crestcoliderman.mangone == false && crestinv == false)
                                                                                         {
                                                                                             textHelp.text = "Wahrscheinlich hat das Kreuz keinen Platz im Kinderwagen. Vielleicht ist es so etwas wie ein Kind zu setzen.";
                                                                                         }

@@ -1,4 +1,5 @@
 using UnityEngine;
+using UnityEngine.UI;
 using Xunit;
 
 /// <summary>J14: Scane7, the dark man and the noose, with the scripts its scene holds.</summary>
@@ -8,6 +9,7 @@ public class DarkManTests : Play
     {
         Open("Scane7");
         Attach<ContrlPanel>("ContrlPanel");
+        Attach<MenuButSc>("MenuBut");
         Attach<ButMan>("Main Camera");
         GameObject.Find("anchorMan").tag = "ManDark";
         Attach<ManScreamer>("ManScreamer");
@@ -62,6 +64,7 @@ public class DarkManTests : Play
         Host.Click(GameObject.Find("ManColider"));
         Assert.False(crestcoliderman.mangone);
         Assert.False(Shown(3));
+        Assert.False(GameObject.Find("MenuBut").GetComponent<Button>().enabled);
         Assert.True(GameObject.Find("man").GetComponent<Animation>().isPlaying);
         Host.Run(6.9f);
         Assert.False(deadScane2.dead);

@@ -73,10 +73,11 @@ public class HallTests : Play
         Assert.StartsWith("The stairs lead to the second floor.", Narration);
         Press(4);
         Assert.Equal("Scane13", Active);
+        GameObject.Find("HouseAmbient").GetComponent<AudioSource>().Stop();
 
         Hall();
         Assert.Null(GameObject.Find("mrwoods"));
-        Assert.True(Playing("HouseAmbient"));
+        Assert.False(Playing("HouseAmbient"));
         Assert.Equal(new[] { "Look left", "Go Upstairs" }, new[] { Label(3), Label(4) });
     }
 

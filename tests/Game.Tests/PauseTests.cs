@@ -34,6 +34,12 @@ public class PauseTests : Play
         runMan.runManDead = true;
         Host.Click(GameObject.Find("Hint"));
         Assert.Equal("Haven't you heard the doorbell? Better go check who's there.", GameObject.Find("HelpText").GetComponent<Text>().text);
+        runMan.runManDead = false;
+        Inventory.putingDoll = true;
+        crestHit.crestInventory = true;
+        crestcoliderman.mangone = true;
+        Host.Click(GameObject.Find("Hint"));
+        Assert.Equal("What would happen if you attached the hook to a rope?", GameObject.Find("HelpText").GetComponent<Text>().text);
 
         pause.Continue2();
         Host.Run(0.6f);

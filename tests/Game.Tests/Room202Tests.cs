@@ -138,6 +138,7 @@ public class Room202Tests : Play
         Slot(1);
         Host.Frame();
         Assert.True(Seen("202_3"));
+        Assert.False(Seen("202_4"));
         Host.Run(4f);
         Assert.False(deadScane2.dead);
 

@@ -37,12 +37,15 @@ public class SaveLoadTests : Play
         ButMenu menu = MainScreen();
         Assert.True(ButPaused.CreateLoad);
         Assert.Equal(1f, GameObject.Find("ContinText").GetComponent<Text>().color.r);
+        menu.SettBut();
+        menu.SettBut();
         menu.ContBut();
         Host.Run(0.6f);
         Assert.Equal("Scane15", Active);
         Assert.True(Inventory.keyinv);
         Assert.True(Open203.openDoor203);
         Assert.Equal(6, HeartSound.showTextTutorial);
+        Assert.Equal(4, Inventory.lang);
     }
 
     [Fact]
