@@ -145,9 +145,10 @@ public class ContrlPanel : MonoBehaviour {
 	/// is a setting, kept under "lang", and is not part of it.
 	/// </summary>
 	IEnumerable<FieldInfo> progress () {
+		FieldInfo lang = typeof(Inventory).GetField ("lang");
 		foreach (System.Type type in typeof(ContrlPanel).Assembly.GetTypes ()) {
 			foreach (FieldInfo field in type.GetFields (BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic)) {
-				if ((field.FieldType == typeof(bool) || field.FieldType == typeof(int)) && !field.IsLiteral && !field.IsInitOnly && field != typeof(Inventory).GetField ("lang")) {
+				if ((field.FieldType == typeof(bool) || field.FieldType == typeof(int)) && !field.IsLiteral && !field.IsInitOnly && field != lang) {
 					yield return field;
 				}
 			}
