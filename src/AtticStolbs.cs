@@ -93,8 +93,9 @@ public class AtticStolbs : MonoBehaviour {
 	/// <summary>
 	/// Runs every frame. The winning combination is icon13, icon22, icon31, icon43, icon51 and
 	/// icon62 all shown. The stolb == 0 test waits until the last click's Wait coroutine has reset
-	/// stolb. This branch then sets stolb to 1 and disables every pillar collider, so no Wait runs
-	/// again, stolb stays 1, and the solution fires only once.
+	/// stolb. This branch then sets stolb to 1, stops any Wait still pending from a quick second click
+	/// and disables every pillar collider, so no Wait runs again, stolb stays 1, and the solution
+	/// fires only once.
 	/// </summary>
 	void Update () {
 		//attick puzzle
@@ -104,6 +105,7 @@ public class AtticStolbs : MonoBehaviour {
 			// run again while ZOOMminas is already zooming out.
 			Hole2Col.enabled = false;
 			stolb = stolb + 1;
+			StopCoroutine ("Wait"); StopCoroutine ("Wait2"); StopCoroutine ("Wait3"); StopCoroutine ("Wait4"); StopCoroutine ("Wait5"); StopCoroutine ("Wait6");
 			icon1Col.enabled = false; icon2Col.enabled = false; icon3Col.enabled = false; icon4Col.enabled = false; icon5Col.enabled = false; icon6Col.enabled = false;
 			GameObject.Find ("WormAnim").GetComponent<Animation> ().Play ("wormAnim");
 			WormScreamer = true;

@@ -260,8 +260,8 @@ public class HandShow : MonoBehaviour
             yield return new WaitForSeconds(0.0005f);
         }
 
-        // The final position is set outright rather than left where the loop ends.
-        HandKey.transform.position = new Vector3(-0.49f, -0.65f, -0.5f);
+        // The final position is set outright: the loop's next step, where Hide starts.
+        HandKey.transform.position = new Vector3(-0.49f, -0.65f, -9.24f);
         object[] option = new object[2];
         object[] option2 = new object[2];
         if (Inventory.lang == 1)

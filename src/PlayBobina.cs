@@ -72,9 +72,11 @@ public class PlayBobina : MonoBehaviour
 		rightBobina.enabled = false;
 		// These flags are static, so they outlive a scene reload. If a reel was playing or paused,
 		// the recorder is shown with its animation held on the first frame at speed 0, and the
-		// collider is turned back on.
+		// collider is turned back on. The reload silenced the reel, so it counts as paused.
 		if (playerPause || playerPlay)
 		{
+			playerPlay = false;
+			playerPause = true;
 			playercol.enabled = true;
 			plAnim.enabled = true;
 			rightBobina.enabled = true;
@@ -116,6 +118,10 @@ public class PlayBobina : MonoBehaviour
 				// One item leaves the inventory, and a pick of 0 clears the current selection.
 				Inventory.InvetoryObjNum--;
 				Inventory.InvetoryObjPick = 0;
+				// The reel already in the recorder stops before the new one goes in.
+				if (Inventory.bobinaKol == 1)						{if (Inventory.lang == 1) { bobina1RusAud.Stop(); } else bobina1EngAud.Stop(); }
+				if (Inventory.bobinaKol == 2)						{if (Inventory.lang == 1) { bobina2RusAud.Stop(); } else bobina2EngAud.Stop(); }
+				if (Inventory.bobinaKol == 3)						{if (Inventory.lang == 1) { bobina3RusAud.Stop(); } else bobina3EngAud.Stop(); }
 				// bobinaKol counts the inserted reels and picks which recording showText plays.
 				// The first reel gives 1, the fourth gives 4.
 				Inventory.bobinaKol ++;

@@ -22,8 +22,8 @@ public class PosterColid : MonoBehaviour {
         if (Input.GetMouseButtonDown(0)) {
             RaycastHit hit;
             Ray pos = Camera.main.ScreenPointToRay(Input.mousePosition);
-            // Enabling the poster collider here means the same click is also tested against it
-            // just below.
+            // The poster collider enabled here is not tested on the same click: the close below
+            // is an else.
             if (GetComponent<BoxCollider>().Raycast(pos, out hit, 100)) {
                 SpriteRenderer render = posterObj.GetComponent<SpriteRenderer>();
                 render.enabled = true;
@@ -45,9 +45,7 @@ public class PosterColid : MonoBehaviour {
 					GameObject.Find ("ContrlPanel").BroadcastMessage ("changeText", "Foto von der Familie des Besitzers des Hauses, scheinbar — Hotel. Alle Personen, außer dem Gesicht Junge, verdorben. Das Gesicht des Jungen scheint Ihnen vertraut.", SendMessageOptions.DontRequireReceiver);
 				}
             }
-            // Not an else: this runs in the same frame after the branch above and sees the poster
-            // collider it just enabled.
-            if (posterOff.Raycast(pos, out hit, 100)) {
+            else if (posterOff.Raycast(pos, out hit, 100)) {
                 render.enabled = false;
                 posterOff.enabled = false;
                 GetComponent<BoxCollider>().enabled = true;

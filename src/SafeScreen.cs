@@ -204,6 +204,10 @@ public class SafeScreen : MonoBehaviour
 
 			safeCloseCol.enabled = false;
 			safeOpenCol.enabled = false;
+			// The key and the reel left in the safe take no clicks from the room.
+			StopCoroutine ("Time3");
+			keyCol.enabled = false;
+			BobinaCol.enabled = false;
 
 			StartCoroutine ("Time");
 			GameObject.Find ("ContrlPanel").BroadcastMessage ("ShowControls", SendMessageOptions.DontRequireReceiver);

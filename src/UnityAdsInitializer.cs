@@ -13,8 +13,8 @@ public class UnityAdsInitializer : MonoBehaviour {
 	void Start () {
 
 			string gameId = null;
-			// The Android id is always used; iosGameId is never read.
-			gameId = androidGameId;
+			// An iPhone uses the iOS id, every other platform the Android id.
+			gameId = (Application.platform == RuntimePlatform.IPhonePlayer) ? iosGameId : androidGameId;
 			
 			// Initialize runs only on supported platforms and only once, even when several scenes
 			// include this object.

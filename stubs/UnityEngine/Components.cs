@@ -9,6 +9,7 @@ namespace UnityEngine
 {
     public enum SendMessageOptions { RequireReceiver, DontRequireReceiver }
     public enum SystemLanguage { Belarusian, Dutch, English, French, German, Russian, Ukrainian }
+    public enum RuntimePlatform { LinuxPlayer, IPhonePlayer }
 
     [AttributeUsage(AttributeTargets.Field)]
     public sealed class SerializeField : Attribute { }
@@ -204,6 +205,8 @@ namespace UnityEngine
 
     public static class Application
     {
+        public static RuntimePlatform platform { get { return Host.Platform; } }
+
         public static string persistentDataPath { get { return Environment.GetEnvironmentVariable("PERSISTENT_DATA_PATH") ?? Directory.GetCurrentDirectory(); } }
 
         public static SystemLanguage systemLanguage

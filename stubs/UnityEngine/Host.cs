@@ -23,6 +23,8 @@ namespace UnityEngine
         /// <summary>The last address Application.OpenURL was given, and whether the game asked to quit.</summary>
         public static string OpenedURL { get; internal set; }
         public static bool Quitting { get; internal set; }
+        /// <summary>The platform the game reports it runs on; the stand-in runs as a Linux player.</summary>
+        public static RuntimePlatform Platform { get; set; }
 
         /// <summary>One frame: Start of new scripts, Update, coroutines, OnGUI, then destroys and scene loads.</summary>
         public static void Frame()
@@ -86,6 +88,7 @@ namespace UnityEngine
             Screen.SetResolution(1920, 1080, true);
             OpenedURL = null;
             Quitting = false;
+            Platform = RuntimePlatform.LinuxPlayer;
             Advertisement.Reset();
             SceneManager.Reset();
         }

@@ -7,7 +7,7 @@ using Xunit;
 public class AdsTests : Play
 {
     [Fact]
-    public void Ads_initialize_once_with_the_android_id()
+    public void Ads_initialize_once_with_the_id_of_the_platform()
     {
         Attach<UnityAdsInitializer>("UnityAds");
         Host.Frame();
@@ -21,5 +21,12 @@ public class AdsTests : Play
         typeof(UnityAdsInitializer).GetField("androidGameId", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(later, "other");
         Host.Frame();
         Assert.Equal("YOUR_ANDROID_GAME_ID", Advertisement.gameId);
+
+        // On an iPhone the service starts with the iOS id.
+        Host.Reset();
+        Host.Platform = RuntimePlatform.IPhonePlayer;
+        Attach<UnityAdsInitializer>("UnityAds");
+        Host.Frame();
+        Assert.Equal("YOUR_IOS_GAME_ID", Advertisement.gameId);
     }
 }

@@ -52,8 +52,8 @@ public class AtticTests : Play
 
 
     /// <summary>The pillars' close-up (lit), each pillar turned to its room (a turn takes 0.2 s),
-    /// and the portal opening.</summary>
-    static void OpenPortal()
+    /// and the portal opening; a late click is one more on a pillar within the last turn.</summary>
+    static void OpenPortal(string late = null)
     {
         Click("attic2");
         Host.Run(0.5f);
@@ -61,6 +61,7 @@ public class AtticTests : Play
             for (int i = 0; i < turns; i++)
             {
                 Click(icon);
+                if (icon == "icon6" && late != null) Click(late);
                 Host.Run(0.2f);
             }
         Host.Frame();
@@ -118,8 +119,10 @@ public class AtticTests : Play
         Attic(false);
         Slot(1);
         Host.Frame();
-        OpenPortal();
+        float size = Camera.main.orthographicSize;
+        OpenPortal("icon5");
         Host.Run(0.6f);
+        Assert.Equal(size, Camera.main.orthographicSize, 3);
         Click("BagBut");
         Slot(2);
         Click("Head2");

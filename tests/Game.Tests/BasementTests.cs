@@ -28,10 +28,10 @@ public class BasementTests : Play
             Attach<ButBasement>("Main Camera");
             Place("man", 3f, -1f);
             Attach<ManBasmentSreamer>("ManScreamer");
-            // The photo's frame takes clicks once the man is gone; the photo, once it is shown.
+            // The photo's frame takes clicks once the man is gone; the photo, shown over it, once it is shown.
             GameObject frame = Place("9", -3f, -1f);
             frame.GetComponent<BoxCollider>().enabled = false;
-            Place("poster", 0f, 2f).GetComponent<BoxCollider>().enabled = false;
+            Place("poster", -3f, -1f).GetComponent<BoxCollider>().enabled = false;
             frame.AddComponent<PosterColid>();
         }
     }

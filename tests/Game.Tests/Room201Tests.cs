@@ -60,6 +60,18 @@ public class Room201Tests : Play
                 Host.Run(0.6f);
             }
         Assert.True(OpenLock.lockOpen);
+        // Left open and untouched, the key and the reel take no clicks in the room.
+        Click("safe2");
+        Host.Run(0.6f);
+        Click("safe1");
+        Host.Run(0.6f);
+        Click("key");
+        Click("safe_bobin");
+        Assert.False(Seen("keyLook"));
+        Assert.False(Inventory.bobinaInv);
+
+        Click("201");
+        Host.Run(0.6f);
         Click("safe2");
         Assert.True(GameObject.Find("key").GetComponent<SpriteRenderer>().enabled);
         Assert.True(GameObject.Find("safe_bobin").GetComponent<SpriteRenderer>().enabled);
@@ -98,9 +110,17 @@ public class Room201Tests : Play
         Assert.True(Playing(Tape1));
         Assert.StartsWith("A week has passed since my arrival.", Narration);
         Host.Run(0.5f);
+        // A second reel put in while the first plays takes its place.
+        Inventory.bobinaInv = true;
+        Inventory.bobinaNum = ++Inventory.InvetoryObjNum;
+        Slot(1);
+        Click("bobinaplayer");
+        Assert.True(Playing("bobinaAnim/bobina2Eng"));
+        Assert.False(Playing(Tape1));
+        Host.Run(0.5f);
         Click("bobinaplayer");
         Assert.True(PlayBobina.playerPause);
-        Assert.False(Playing(Tape1));
+        Assert.False(Playing("bobinaAnim/bobina2Eng"));
     }
 
     [Fact]

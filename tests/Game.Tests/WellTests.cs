@@ -55,6 +55,7 @@ public class WellTests : Play
         Host.Run(2f);
         Assert.Equal(new[] { "Reach the key", "Move away" }, new[] { Label(3), Label(4) });
         Assert.StartsWith("What the hell!? A pale arm has surfaced", Narration);
+        Assert.Equal(-9.24f, GameObject.Find("hand").transform.position.z, 2);
 
         Slot(1);
         Host.Click(GameObject.Find("6"));
