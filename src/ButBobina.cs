@@ -30,9 +30,8 @@ public class ButBobina : MonoBehaviour {
 		object[] txt = new object[2];
 		if (Inventory.lang == 1){
 			txt[0] = "Вернуться";
-			// In Russian the doll check comes first; the other languages check the painting first,
-			// so the doll appears there only once the painting is down.
-			if (!ShowDoll.dollaud && Inventory.bobinaKol == 1){
+			// As in the other languages, the doll appears only once the painting is down.
+			if (cartinaPush.cartdown && !ShowDoll.dollaud && Inventory.bobinaKol == 1){
 				GameObject.Find("doll").GetComponent<AudioSource>().Play();
 				ShowDoll.dollaud = true;
 				GameObject.Find("ContrlPanel").BroadcastMessage("changeText", "Зайдя в комнату, вы обнаруживаете ту самую куклу. Стало очень холодно. Даже запах в комнате резко ухудшился. Кажется, что кукла сверлит вас пронзительным взглядом.", SendMessageOptions.DontRequireReceiver);

@@ -17,11 +17,10 @@ public class HangHit : MonoBehaviour {
 		// Once the key, noose or combination is held, the dark man is removed on every visit.
 		if (Inventory.keyinv || hangInventory || Inventory.combinv) {
 			Destroy (GameObject.FindWithTag ("ManDark"));
+		} else {
+			// Only a man who stays sways: rotate would keep a destroyed one and fail on a later step.
+			StartCoroutine ("rotate");
 		}
-
-		// If the man was destroyed above, Destroy takes effect only at the end of the frame, so
-		// rotate still finds him here and fails on a later step.
-		StartCoroutine ("rotate");
 	}
 
 	IEnumerator rotate () {

@@ -127,8 +127,8 @@ public class HeartSound : MonoBehaviour {
 
 
     /// <summary>
-    /// Waits until the intro heartbeat has played for a while, then sets the volume downward from
-    /// 1.
+    /// Waits until the intro heartbeat has played for a while, then fades the volume down from 1
+    /// over about a second.
     /// </summary>
     IEnumerator Heart() {
 
@@ -141,6 +141,7 @@ public class HeartSound : MonoBehaviour {
 
         for (float a = 1; a > 0; a -= .05f) {
             audio.volume = a;
+            yield return new WaitForSeconds(0.05f);
         }
 
     }

@@ -201,7 +201,11 @@ public class LeftMapColid : MonoBehaviour {
             time = time - 0.05f;
         }
         LeftMapColider.enabled = true;
-        ListColid.enabled = true;
+        // As when the poster closes, the diary page comes back only if it has not been picked up.
+        if (Inventory.diaryinv == false)
+        {
+            ListColid.enabled = true;
+        }
         if (Inventory.lang == 1)
         {
             GameObject.Find("ContrlPanel").BroadcastMessage("changeText", "Вы уже по привычке заряжаете револьвер, в этом проклятом доме нельзя ходить с пустым барабаном.", SendMessageOptions.DontRequireReceiver);

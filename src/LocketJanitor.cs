@@ -255,6 +255,8 @@ public class LocketJanitor : MonoBehaviour
 				GameObject.Find("ContrlPanel").BroadcastMessage("ShowControls", SendMessageOptions.DontRequireReceiver);
 				GameObject.Find("ContrlPanel").BroadcastMessage("Showbut4", SendMessageOptions.DontRequireReceiver);
 				StartCoroutine("PosterOff");
+				// A chest still about to open shows its contents on the next look, not over the room.
+				StopCoroutine("OpenChest");
 
 				shkat1Col.enabled = false;
 

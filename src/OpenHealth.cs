@@ -68,8 +68,8 @@ public class OpenHealth : MonoBehaviour{
 					aud.Play ();
 					HealthCloseren.enabled = false;
 					HealthOpenren.enabled = true;
-					// The item is offered only while Inventory.bobinaKol is below 3.
-					if (Inventory.bobinaKol < 3) {
+					// The item is offered only while Inventory.bobinaKol is below 3 and it was not taken.
+					if (Inventory.bobinaKol < 3 && !bobinaHealthDel) {
 						bobina2Ren.enabled = true;
 						bobina2Col.enabled = true;
 					}
@@ -90,15 +90,17 @@ public class OpenHealth : MonoBehaviour{
 			HealthOpenren.enabled = false;
 			HealthCloseCol.enabled = false;
 			HealthOpenCol.enabled = false;
-			if (Inventory.bobinaKol < 3) {
+			// Start destroys a reel taken on an earlier visit.
+			if (Inventory.bobinaKol < 3 && bobina2 != null) {
 				bobina2Ren.enabled = false;
+				bobina2Col.enabled = false;
 			}
 			StartCoroutine ("Time");
 			GameObject.Find ("ContrlPanel").BroadcastMessage ("ShowControls", SendMessageOptions.DontRequireReceiver);
 			GameObject.Find ("ContrlPanel").BroadcastMessage ("Showbut34", SendMessageOptions.DontRequireReceiver);
 		}
 		if(Input.GetMouseButtonDown(0)){
-			if (Inventory.bobinaKol < 3) {
+			if (Inventory.bobinaKol < 3 && !bobinaHealthDel) {
 				if (bobina2Col.Raycast (ray, out hit, 100.0f)) {
 					bobinaAud.Play ();
 					bobina2Col.enabled = false;

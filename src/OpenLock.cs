@@ -98,6 +98,8 @@ public class OpenLock : MonoBehaviour {
 	IEnumerator OpenSafeCol () {
 		AudioSource audio = GetComponent<AudioSource>();
 		audio.Play();
+		// The last click's Time would turn the arrows back on.
+		StopCoroutine("Time");
 		LeftCol.enabled = false;
 		RightCol.enabled = false;
 		yield return new WaitForSeconds (0.5f);

@@ -355,6 +355,7 @@ public class Phone : MonoBehaviour {
 				konami.Stop ();
 				AudioSource picman = GameObject.Find("202 (1)").GetComponent<AudioSource>();
 				picman.Stop ();
+				nine2Aud.Stop ();
 
 
 				// Same delay as Phone2, but in reverse, so the hang-up click does not lift the
@@ -445,7 +446,9 @@ public class Phone : MonoBehaviour {
 				sendRen2.enabled = false;
 
 				// The phone, map and health colliders return 0.5 s later, so the closing click
-				// cannot reopen the phone.
+				// cannot reopen the phone; a handset lifted or hung up just before stays off.
+				StopCoroutine ("Phone1");
+				StopCoroutine ("Phone2");
 				StartCoroutine ("Close2");
 			}
 

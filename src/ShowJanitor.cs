@@ -470,8 +470,7 @@ public class ShowJanitor : MonoBehaviour
 	}
 
 	/// <summary>
-	/// The reverse of Poster; the last step is about 0.05, not 0, so the overlay may keep a trace
-	/// of alpha.
+	/// The reverse of Poster; the last step is about 0.05, so the overlay is then cleared.
 	/// </summary>
 	IEnumerator PosterOff ()
 	{
@@ -480,6 +479,7 @@ public class ShowJanitor : MonoBehaviour
 			yield return new WaitForSeconds (0.0005f);
 			JanBlurRen.color = new Color (1.0f, 1.0f, 1.0f, i);
 		}
+		JanBlurRen.color = new Color (1.0f, 1.0f, 1.0f, 0.0f);
 
 	}
 
@@ -493,7 +493,7 @@ public class ShowJanitor : MonoBehaviour
 		if (numPoster != 3) {
 			JanPosterCol.enabled = true;
 		}
-		if (numPoster == 3) {
+		if (numPoster == 3 && !levertriger) {
 			LeverOnCol.enabled = true;
 		}
 	}

@@ -118,7 +118,8 @@ public class UnderBed : MonoBehaviour
                 GameObject.Find("ContrlPanel").BroadcastMessage("HideControls", SendMessageOptions.DontRequireReceiver);
 
                 // Time re-enables the bed colliders after 0.5 s, so a click in that gap is
-                // ignored.
+                // ignored. A blink loop left from a quick earlier visit is stopped first.
+                StopCoroutine("flashlight");
                 StartCoroutine("flashlight");
                 StartCoroutine("Time");
             }
@@ -192,8 +193,9 @@ public class UnderBed : MonoBehaviour
                     GameObject.Find("ContrlPanel").BroadcastMessage("Showbut4", SendMessageOptions.DontRequireReceiver);
                 }
 
-                // Svet restarts the pulse; it stops by itself when the flashlight is held or the
-                // room colliders are off.
+                // Svet restarts the pulse, after stopping one left from a quick earlier visit; it
+                // stops by itself when the flashlight is held or the room colliders are off.
+                StopCoroutine("Svet");
                 StartCoroutine("Svet");
                 StartCoroutine("Time2");
                 // Runs after the sprites are set, because the text is chosen from which sprites

@@ -55,6 +55,8 @@ public class Water : MonoBehaviour {
 				if (water){
 					waterAud.Play();
 					waterAnim.enabled = true;
+					// A turn-off still fading would switch the animation off again.
+					StopCoroutine ("Time2");
 					// Stopping by name first keeps two fades from running at once and fighting
 					// over the alpha.
 					StopCoroutine ("Time");

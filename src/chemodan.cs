@@ -204,12 +204,12 @@ num4Col.enabled = true;
 
 /// <summary>
 /// The exit hotspot comes back only if the right lock is also closed, which is tested through
-/// num5Col being off.
+/// its sprite being off (its digits come on only 0.5 s after it opens).
 /// </summary>
 IEnumerator TimeLeftOff () {
 yield return new WaitForSeconds (0.1f);
 lockLefttCol.enabled = true;
-	if (!num5Col.enabled) {
+	if (!RightLockRen.enabled) {
 BlurOffCol.enabled = true;
 }
 num1Col.enabled = false;
@@ -228,12 +228,12 @@ num8Col.enabled = true;
 }
 
 /// <summary>
-/// Mirror of TimeLeftOff: exit returns only when the left lock's digits are inactive.
+/// Mirror of TimeLeftOff: exit returns only when the left lock is closed.
 /// </summary>
 IEnumerator TimeRightOff () {
 yield return new WaitForSeconds (0.1f);
 lockRightCol.enabled = true;
-	if (!num1Col.enabled) {
+	if (!LeftLockRen.enabled) {
 BlurOffCol.enabled = true;
 }
 num5Col.enabled = false;

@@ -154,6 +154,16 @@ public class HallTests : Play
         Assert.True(Inventory.bobinaInv);
         Assert.True(OpenHealth.bobinaHealthDel);
         Assert.True(Playing("bobina2"));
+
+        // Opened again, the medkit no longer offers the reel taken from it.
+        Host.Run(1f);
+        Click("medkit1");
+        Host.Run(0.5f);
+        Click("hall3");
+        Host.Run(0.5f);
+        Click("medkit2");
+        Click("bobina2");
+        Assert.Equal(1, Inventory.InvetoryObjNum);
     }
 
     [Fact]
