@@ -99,7 +99,7 @@ public class BobinaDiary : MonoBehaviour
 
 		// Screens narrower than 1.4:1, such as 4:3 at 1.33, get anchors moved to fit. The 1.4
 		// cut-off must match the camera size switch in ButDiary.
-		if (((float)Screen.width / (float)Screen.height) < 1.4f) 
+		if (((float)Screen.width / Screen.height) < 1.4f) 
 		{
 			RectTransform Bobina1ImgRT = GameObject.Find("Bobina1But").GetComponent<RectTransform>();
 			Bobina1ImgRT.anchorMax = new Vector2 (0.641f, 0.880f);

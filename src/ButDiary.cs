@@ -54,7 +54,7 @@ public class ButDiary : MonoBehaviour
 
     // The same 1.4 aspect cut-off as BobinaDiary. Narrow screens get a larger orthographic size so
     // more of the scene fits vertically.
-    if (((float)Screen.width / (float)Screen.height) < 1.4f) 
+    if (((float)Screen.width / Screen.height) < 1.4f) 
 	{
 		GameObject.Find ("Main Camera").GetComponent<Camera> ().orthographicSize = 6.5f;
 	}

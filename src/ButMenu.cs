@@ -30,7 +30,7 @@ public class ButMenu : MonoBehaviour {
         // Floats avoid integer division: 1024/768 would give 1 as int. Screens narrower than 1.4
         // (4:3 is 1.33) get a larger orthographic size so the menu fits; 16:9 (1.78) keeps the
         // scene value.
-        if (((float)Screen.width / (float)Screen.height) < 1.4f)
+        if (((float)Screen.width / Screen.height) < 1.4f)
         {
             GameObject.Find("Main Camera").GetComponent<Camera>().orthographicSize = 6.5f;
         }

@@ -17,7 +17,7 @@ public class HeartSound : MonoBehaviour {
     void Start() {
         // Screens narrower than 1.4:1 (for example 4:3 = 1.33) get a larger camera view, and the
         // menu and bag buttons are pinned near the top edge.
-        if ((float)Screen.width / (float)Screen.height < 1.4f) {
+        if ((float)Screen.width / Screen.height < 1.4f) {
             GameObject.Find("Main Camera").GetComponent<Camera>().orthographicSize = 6.5f;
 
             RectTransform menuBut = GameObject.Find("MenuBut").GetComponent<RectTransform>();

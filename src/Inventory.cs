@@ -43,7 +43,7 @@ public class Inventory : MonoBehaviour {
         ButtonSize = 54;
         // Aspect ratios below 1.4 take the taller layout. 4:3 gives 1.33 and lands here; 16:9
         // gives 1.78 and takes the else branch.
-        if (((float)Screen.width / (float)Screen.height) < 1.4f)
+        if (((float)Screen.width / Screen.height) < 1.4f)
         {
             // At 1920x1440 the buttons are 384x120 at y≈1297, which leaves about 23 px below them.
             // At 1920x1080 in the else branch, y≈939 and each button is 90 px high.
@@ -1320,7 +1320,7 @@ public class Inventory : MonoBehaviour {
     /// </summary>
     public void DrawInventory()
     {
-        if ((((float)Screen.width / (float)Screen.height) < 1.4f))
+        if ((((float)Screen.width / Screen.height) < 1.4f))
         {
             // Screen.height / Screen.height is integer division and equals 1, so the narrow layout
             // sits 1 px lower than the wide one.
