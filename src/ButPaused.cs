@@ -59,11 +59,11 @@ public class ButPaused : MonoBehaviour {
             Text continueButT = GameObject.Find("ContBut").GetComponent<Text>();
             continueButT.text = "Продолжить";
 
-            Text menuButT = GameObject.Find("SaveBut").GetComponent<Text>();
-            menuButT.text = "Сохранить";
+            Text saveButT = GameObject.Find("SaveBut").GetComponent<Text>();
+            saveButT.text = "Сохранить";
 
-            Text closeButT = GameObject.Find("MenuBut").GetComponent<Text>();
-            closeButT.text = "В меню";
+            Text menuButT = GameObject.Find("MenuBut").GetComponent<Text>();
+            menuButT.text = "В меню";
             
 
             Text hintButT = GameObject.Find("Hint").GetComponent<Text>();
@@ -88,11 +88,11 @@ public class ButPaused : MonoBehaviour {
             Text continueButT = GameObject.Find("ContBut").GetComponent<Text>();
             continueButT.text = "Continue";
 
-            Text menuButT = GameObject.Find("SaveBut").GetComponent<Text>();
-            menuButT.text = "Save";
+            Text saveButT = GameObject.Find("SaveBut").GetComponent<Text>();
+            saveButT.text = "Save";
 
-            Text closeButT = GameObject.Find("MenuBut").GetComponent<Text>();
-            closeButT.text = "Main Menu";
+            Text menuButT = GameObject.Find("MenuBut").GetComponent<Text>();
+            menuButT.text = "Main Menu";
 
             Text hintButT = GameObject.Find("Hint").GetComponent<Text>();
             hintButT.text = "Hint";
@@ -116,11 +116,11 @@ public class ButPaused : MonoBehaviour {
             Text continueButT = GameObject.Find("ContBut").GetComponent<Text>();
             continueButT.text = "Continuer";
 
-            Text menuButT = GameObject.Find("SaveBut").GetComponent<Text>();
-            menuButT.text = "Sauvegarder";
+            Text saveButT = GameObject.Find("SaveBut").GetComponent<Text>();
+            saveButT.text = "Sauvegarder";
 
-            Text closeButT = GameObject.Find("MenuBut").GetComponent<Text>();
-            closeButT.text = "Menu principal";
+            Text menuButT = GameObject.Find("MenuBut").GetComponent<Text>();
+            menuButT.text = "Menu principal";
 
             Text hintButT = GameObject.Find("Hint").GetComponent<Text>();
             hintButT.text = "Indice";
@@ -144,11 +144,11 @@ public class ButPaused : MonoBehaviour {
             Text continueButT = GameObject.Find("ContBut").GetComponent<Text>();
             continueButT.text = "Fortsetzen";
 
-            Text SAVEButT = GameObject.Find("SaveBut").GetComponent<Text>();
-            SAVEButT.text = "Sparen";
+            Text saveButT = GameObject.Find("SaveBut").GetComponent<Text>();
+            saveButT.text = "Sparen";
 
-            Text closeButT = GameObject.Find("MenuBut").GetComponent<Text>();
-            closeButT.text = "Im Spielmenü";
+            Text menuButT = GameObject.Find("MenuBut").GetComponent<Text>();
+            menuButT.text = "Im Spielmenü";
 
             Text hintButT = GameObject.Find("Hint").GetComponent<Text>();
             hintButT.text = "Hilfe";
