@@ -250,14 +250,14 @@ public class ButPaused : MonoBehaviour {
     /// </summary>
     IEnumerator SaveFlash()
     {
-        Image truecard = GameObject.Find("Saving").GetComponent<Image>();
+        Image savingImg = GameObject.Find("Saving").GetComponent<Image>();
       
         // The 0.801 bound lets the last step reach about 0.8 despite float rounding. A wait of
         // 0.0005 s is shorter than a frame, so each step effectively takes one frame.
         for (float i = 0; i < 0.801f; i += 0.02f)
         {
             yield return new WaitForSeconds(0.0005f);
-            truecard.color = new Color(1f, 1f, 1f, i);
+            savingImg.color = new Color(1f, 1f, 1f, i);
         }
 
         // The loop stops as soon as i is no longer above 0, so the last alpha written is the
@@ -265,19 +265,19 @@ public class ButPaused : MonoBehaviour {
         for (float i = 0.8f; i > 0f; i -= 0.02f)
         {
             yield return new WaitForSeconds(0.0005f);
-            truecard.color = new Color(1f, 1f, 1f, i);
+            savingImg.color = new Color(1f, 1f, 1f, i);
         }
 
         for (float i = 0; i < 0.801f; i += 0.02f)
         {
             yield return new WaitForSeconds(0.0005f);
-            truecard.color = new Color(1f, 1f, 1f, i);
+            savingImg.color = new Color(1f, 1f, 1f, i);
         }
 
         for (float i = 0.8f; i > 0f; i -= 0.02f)
         {
             yield return new WaitForSeconds(0.0005f);
-            truecard.color = new Color(1f, 1f, 1f, i);
+            savingImg.color = new Color(1f, 1f, 1f, i);
         }
 
 
