@@ -15,7 +15,7 @@ public class MenuButSc : MonoBehaviour {
 	private bool menutriger;
 	public static bool noAds;
 	bool loadfail;
-	private GameObject menuuu;
+	private GameObject menu;
 	private GameObject bag;
 	private GameObject delcry;
 	private AudioSource audio5;
@@ -25,12 +25,12 @@ public class MenuButSc : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 
-		menuuu = GameObject.Find ("MenuBut");
+		menu = GameObject.Find ("MenuBut");
 		bag = GameObject.Find ("BagBut");
-		menuimg = menuuu.GetComponent<Image>();
+		menuimg = menu.GetComponent<Image>();
 		bagimg = bag.GetComponent<Image>();
 
-		menubut = menuuu.GetComponent<Button>();
+		menubut = menu.GetComponent<Button>();
 		menubut.onClick.AddListener (() => {
 			loadMenu();
 		});
