@@ -18,7 +18,7 @@ public class MenuButSc : MonoBehaviour {
 	private GameObject menu;
 	private GameObject bag;
 	private GameObject delcry;
-	private AudioSource audio5;
+	private AudioSource cryAudio;
 	private Image menuimg;
 	private Image bagimg;
 
@@ -238,14 +238,14 @@ public class MenuButSc : MonoBehaviour {
 		delcry = GameObject.Find("baby_crying");
 		if(delcry != null)
 		{
-			audio5 = delcry.GetComponent<AudioSource>();
+			cryAudio = delcry.GetComponent<AudioSource>();
 			float i = 1.0F;
 			while(i>0){
-				audio5.volume = i;
+				cryAudio.volume = i;
 				yield return new WaitForSeconds(0.05f);
 				i -= 0.05f;
 			}
-			audio5.Pause();
+			cryAudio.Pause();
 		}
 		if(delcry == null)
 		{
