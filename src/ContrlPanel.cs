@@ -21,9 +21,9 @@ public class ContrlPanel : MonoBehaviour {
 	// scripts send.
 	void Awake () {
 		for (int n = 1; n <= 9; n++) {
-			int num = n;
+			int butNumber = n;
 			GameObject.Find ("Button" + n).GetComponent<Button> ().onClick.AddListener (() => {
-				butClick (num);
+				butClick (butNumber);
 			});
 			butEnable (n, false);
 		}
