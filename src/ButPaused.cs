@@ -59,11 +59,11 @@ public class ButPaused : MonoBehaviour {
             Text continueButT = GameObject.Find("ContBut").GetComponent<Text>();
             continueButT.text = "Продолжить";
 
-            Text menuButT = GameObject.Find("SaveBut").GetComponent<Text>();
-            menuButT.text = "Сохранить";
+            Text saveButT = GameObject.Find("SaveBut").GetComponent<Text>();
+            saveButT.text = "Сохранить";
 
-            Text closeButT = GameObject.Find("MenuBut").GetComponent<Text>();
-            closeButT.text = "В меню";
+            Text menuButT = GameObject.Find("MenuBut").GetComponent<Text>();
+            menuButT.text = "В меню";
             
 
             Text hintButT = GameObject.Find("Hint").GetComponent<Text>();
@@ -88,11 +88,11 @@ public class ButPaused : MonoBehaviour {
             Text continueButT = GameObject.Find("ContBut").GetComponent<Text>();
             continueButT.text = "Continue";
 
-            Text menuButT = GameObject.Find("SaveBut").GetComponent<Text>();
-            menuButT.text = "Save";
+            Text saveButT = GameObject.Find("SaveBut").GetComponent<Text>();
+            saveButT.text = "Save";
 
-            Text closeButT = GameObject.Find("MenuBut").GetComponent<Text>();
-            closeButT.text = "Main Menu";
+            Text menuButT = GameObject.Find("MenuBut").GetComponent<Text>();
+            menuButT.text = "Main Menu";
 
             Text hintButT = GameObject.Find("Hint").GetComponent<Text>();
             hintButT.text = "Hint";
@@ -116,11 +116,11 @@ public class ButPaused : MonoBehaviour {
             Text continueButT = GameObject.Find("ContBut").GetComponent<Text>();
             continueButT.text = "Continuer";
 
-            Text menuButT = GameObject.Find("SaveBut").GetComponent<Text>();
-            menuButT.text = "Sauvegarder";
+            Text saveButT = GameObject.Find("SaveBut").GetComponent<Text>();
+            saveButT.text = "Sauvegarder";
 
-            Text closeButT = GameObject.Find("MenuBut").GetComponent<Text>();
-            closeButT.text = "Menu principal";
+            Text menuButT = GameObject.Find("MenuBut").GetComponent<Text>();
+            menuButT.text = "Menu principal";
 
             Text hintButT = GameObject.Find("Hint").GetComponent<Text>();
             hintButT.text = "Indice";
@@ -144,11 +144,11 @@ public class ButPaused : MonoBehaviour {
             Text continueButT = GameObject.Find("ContBut").GetComponent<Text>();
             continueButT.text = "Fortsetzen";
 
-            Text SAVEButT = GameObject.Find("SaveBut").GetComponent<Text>();
-            SAVEButT.text = "Sparen";
+            Text saveButT = GameObject.Find("SaveBut").GetComponent<Text>();
+            saveButT.text = "Sparen";
 
-            Text closeButT = GameObject.Find("MenuBut").GetComponent<Text>();
-            closeButT.text = "Im Spielmenü";
+            Text menuButT = GameObject.Find("MenuBut").GetComponent<Text>();
+            menuButT.text = "Im Spielmenü";
 
             Text hintButT = GameObject.Find("Hint").GetComponent<Text>();
             hintButT.text = "Hilfe";
@@ -250,14 +250,14 @@ public class ButPaused : MonoBehaviour {
     /// </summary>
     IEnumerator SaveFlash()
     {
-        Image truecard = GameObject.Find("Saving").GetComponent<Image>();
+        Image savingImg = GameObject.Find("Saving").GetComponent<Image>();
       
         // The 0.801 bound lets the last step reach about 0.8 despite float rounding. A wait of
         // 0.0005 s is shorter than a frame, so each step effectively takes one frame.
         for (float i = 0; i < 0.801f; i += 0.02f)
         {
             yield return new WaitForSeconds(0.0005f);
-            truecard.color = new Color(1f, 1f, 1f, i);
+            savingImg.color = new Color(1f, 1f, 1f, i);
         }
 
         // The loop stops as soon as i is no longer above 0, so the last alpha written is the
@@ -265,19 +265,19 @@ public class ButPaused : MonoBehaviour {
         for (float i = 0.8f; i > 0f; i -= 0.02f)
         {
             yield return new WaitForSeconds(0.0005f);
-            truecard.color = new Color(1f, 1f, 1f, i);
+            savingImg.color = new Color(1f, 1f, 1f, i);
         }
 
         for (float i = 0; i < 0.801f; i += 0.02f)
         {
             yield return new WaitForSeconds(0.0005f);
-            truecard.color = new Color(1f, 1f, 1f, i);
+            savingImg.color = new Color(1f, 1f, 1f, i);
         }
 
         for (float i = 0.8f; i > 0f; i -= 0.02f)
         {
             yield return new WaitForSeconds(0.0005f);
-            truecard.color = new Color(1f, 1f, 1f, i);
+            savingImg.color = new Color(1f, 1f, 1f, i);
         }
 
 

@@ -15,22 +15,22 @@ public class MenuButSc : MonoBehaviour {
 	private bool menutriger;
 	public static bool noAds;
 	bool loadfail;
-	private GameObject menuuu;
+	private GameObject menu;
 	private GameObject bag;
 	private GameObject delcry;
-	private AudioSource audio5;
+	private AudioSource cryAudio;
 	private Image menuimg;
 	private Image bagimg;
 
 	// Use this for initialization
 	void Start () {
 
-		menuuu = GameObject.Find ("MenuBut");
+		menu = GameObject.Find ("MenuBut");
 		bag = GameObject.Find ("BagBut");
-		menuimg = menuuu.GetComponent<Image>();
+		menuimg = menu.GetComponent<Image>();
 		bagimg = bag.GetComponent<Image>();
 
-		menubut = menuuu.GetComponent<Button>();
+		menubut = menu.GetComponent<Button>();
 		menubut.onClick.AddListener (() => {
 			loadMenu();
 		});
@@ -238,14 +238,14 @@ public class MenuButSc : MonoBehaviour {
 		delcry = GameObject.Find("baby_crying");
 		if(delcry != null)
 		{
-			audio5 = delcry.GetComponent<AudioSource>();
+			cryAudio = delcry.GetComponent<AudioSource>();
 			float i = 1.0F;
 			while(i>0){
-				audio5.volume = i;
+				cryAudio.volume = i;
 				yield return new WaitForSeconds(0.05f);
 				i -= 0.05f;
 			}
-			audio5.Pause();
+			cryAudio.Pause();
 		}
 		if(delcry == null)
 		{
