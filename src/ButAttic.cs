@@ -12,7 +12,7 @@ public class ButAttic : MonoBehaviour {
 
         // Aspect ratios under 1.4 (4:3 is about 1.33) get a larger orthographic size and lower top
         // anchors so the menu and bag buttons fit; wider screens keep the scene layout.
-        if((float)Screen.width/(float)Screen.height < 1.4f){ //ipad resize ui
+        if((float)Screen.width/Screen.height < 1.4f){ //ipad resize ui
             GameObject.Find("Main Camera").GetComponent<Camera>().orthographicSize = 6.5f;
             RectTransform rt1 = GameObject.Find("MenuBut").GetComponent<RectTransform>();
             rt1.anchorMin = new Vector2 (0f, 0.885f);

@@ -9,7 +9,7 @@ public class ButBathroom : MonoBehaviour {
 
 		// Screens narrower than about 7:5 (for example 4:3, which is 1.33) get a larger camera
 		// size and lowered menu and bag buttons, so the scene fits.
-		if((float)Screen.width/(float)Screen.height<1.4f){
+		if((float)Screen.width/Screen.height<1.4f){
 			GameObject.Find ("Main Camera").GetComponent<Camera>().orthographicSize=6.5f;
 			RectTransform rt=GameObject.Find("MenuBut").GetComponent<RectTransform>();
 			rt.anchorMin = new Vector2(0f,0.885f);

@@ -7,7 +7,7 @@ public class ButDinner : MonoBehaviour {
 		audButPress.Stop();
 		// Screens narrower than about 1.4:1 (4:3 is 1.33) get a larger camera view and the menu
 		// and bag buttons lowered to the same height.
-		if((float)Screen.width/(float)Screen.height<1.4f){
+		if((float)Screen.width/Screen.height<1.4f){
 			GameObject.Find("Main Camera").GetComponent<Camera>().orthographicSize=6.5f;
 			RectTransform MenuRect=GameObject.Find("MenuBut").GetComponent<RectTransform>();
 			MenuRect.anchorMin=new Vector2(0.0f, 0.885f);

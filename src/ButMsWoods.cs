@@ -15,7 +15,7 @@ public class ButMsWoods : MonoBehaviour
 
         // An aspect ratio below 1.4 (4:3 is about 1.33) gets a larger orthographic size and
         // anchors the top buttons lower.
-        if ((float)Screen.width / (float)Screen.height < 1.4f)
+        if ((float)Screen.width / Screen.height < 1.4f)
         {               //4:3
             GameObject.Find("Main Camera").GetComponent<Camera>().orthographicSize = 6.5f;
 

@@ -13,7 +13,7 @@ public class ButPicture : MonoBehaviour {
 		audiostop.Stop ();
 		// Below 1.4 width to height, e.g. 4:3 at 1.33, the camera is widened and top buttons
 		// lowered.
-		if ((float)Screen.width/(float)Screen.height < 1.4f)
+		if ((float)Screen.width/Screen.height < 1.4f)
 		{
 			GameObject.Find ("Main Camera").GetComponent<Camera> ().orthographicSize = 6.5f;
 			RectTransform menu = GameObject.Find ("MenuBut").GetComponent<RectTransform>();
