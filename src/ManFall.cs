@@ -42,13 +42,13 @@ public class ManFall : MonoBehaviour {
 		CellFlash=GameObject.Find("ceiling_bright").GetComponent<SpriteRenderer>();
 		ceilingoneAud=GameObject.Find("ceiling").GetComponent<AudioSource>();
 		ceilingtwoAud=GameObject.Find("ceiling_bright").GetComponent<AudioSource>();
-		cellCol=(BoxCollider)GameObject.Find("ceiling").GetComponent<BoxCollider>();
-		ceilingCol=(BoxCollider)ceiling.GetComponent<BoxCollider>();
-		ManCol=(BoxCollider)Man.GetComponent<BoxCollider>();
-		manAnim=(Animator)GetComponent<Animator>();
-		ceilingAferRen=(SpriteRenderer)ceilinfAfter.GetComponent<SpriteRenderer>();
-		ManRen=(SpriteRenderer)Man.GetComponent<SpriteRenderer>();
-		ceilingSoundAud=(AudioSource)ceilingSound.GetComponent<AudioSource>();
+		cellCol=GameObject.Find("ceiling").GetComponent<BoxCollider>();
+		ceilingCol=ceiling.GetComponent<BoxCollider>();
+		ManCol=Man.GetComponent<BoxCollider>();
+		manAnim=GetComponent<Animator>();
+		ceilingAferRen=ceilinfAfter.GetComponent<SpriteRenderer>();
+		ManRen=Man.GetComponent<SpriteRenderer>();
+		ceilingSoundAud=ceilingSound.GetComponent<AudioSource>();
 		// The fall animation stays off until the ceiling breaks, so it doesn't play on load or on
 		// re-entry.
 		manAnim.enabled=false;
@@ -141,11 +141,11 @@ public class ManFall : MonoBehaviour {
 			// After the fall, clicking the hole opens a close-up. Other colliders are switched off
 			// so clicks don't reach objects behind it, and the exit button is hidden.
 			if(ceilingCol.Raycast(rayshairson , out hitshairson , 100.0f) &&  manfall){
-				BoxCollider telecol=(BoxCollider)GameObject.Find("tele").GetComponent<BoxCollider>();
+				BoxCollider telecol=GameObject.Find("tele").GetComponent<BoxCollider>();
 				telecol.enabled=false;
-				BoxCollider shtorcol=(BoxCollider)GameObject.Find("dinner_main3").GetComponent<BoxCollider>();
+				BoxCollider shtorcol=GameObject.Find("dinner_main3").GetComponent<BoxCollider>();
 				shtorcol.enabled=false;
-				BoxCollider mencol=(BoxCollider)GameObject.Find("man_fallen").GetComponent<BoxCollider>();
+				BoxCollider mencol=GameObject.Find("man_fallen").GetComponent<BoxCollider>();
 				mencol.enabled=false;
 				ceilingCol.enabled=false;
 				ceilingAferRen.enabled=false;
@@ -183,11 +183,11 @@ public class ManFall : MonoBehaviour {
 	/// </summary>
 	IEnumerator  Time2 (){
 		yield return new WaitForSeconds(1.0f);
-		BoxCollider telecol=(BoxCollider)GameObject.Find("tele").GetComponent<BoxCollider>();
+		BoxCollider telecol=GameObject.Find("tele").GetComponent<BoxCollider>();
 		telecol.enabled=true;
-		BoxCollider shtorcol=(BoxCollider)GameObject.Find("dinner_main3").GetComponent<BoxCollider>();
+		BoxCollider shtorcol=GameObject.Find("dinner_main3").GetComponent<BoxCollider>();
 		shtorcol.enabled=true;
-		BoxCollider mencol=(BoxCollider)GameObject.Find("man_fallen").GetComponent<BoxCollider>();
+		BoxCollider mencol=GameObject.Find("man_fallen").GetComponent<BoxCollider>();
 		// The body is clickable again only while these inventory and story conditions hold;
 		// otherwise its collider stays off.
 		if(!Inventory.keyHealthInv && !Inventory.bobinaInv && Inventory.bobinaKol==2 && !KeyHealth.HealthOpened){
