@@ -4,8 +4,8 @@ public class ButBathroom : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
-		AudioSource audio3=GameObject.Find("HouseAmbient").GetComponent<AudioSource>();
-		audio3.Stop();
+		AudioSource ambient=GameObject.Find("HouseAmbient").GetComponent<AudioSource>();
+		ambient.Stop();
 
 		// Screens narrower than about 7:5 (for example 4:3, which is 1.33) get a larger camera
 		// size and lowered menu and bag buttons, so the scene fits.

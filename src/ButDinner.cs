@@ -3,8 +3,8 @@ using UnityEngine;
 public class ButDinner : MonoBehaviour {
 
 	void  Start (){
-		AudioSource audButPress=GameObject.Find("HouseAmbient").GetComponent<AudioSource>();
-		audButPress.Stop();
+		AudioSource ambient=GameObject.Find("HouseAmbient").GetComponent<AudioSource>();
+		ambient.Stop();
 		// Screens narrower than about 1.4:1 (4:3 is 1.33) get a larger camera view and the menu
 		// and bag buttons lowered to the same height.
 		if((float)Screen.width/Screen.height<1.4f){

@@ -10,8 +10,8 @@ public class ButMsWoods : MonoBehaviour
     void Start()
     {
 
-        AudioSource loresH = GameObject.Find("HouseAmbient").GetComponent<AudioSource>();
-        loresH.Stop();
+        AudioSource ambient = GameObject.Find("HouseAmbient").GetComponent<AudioSource>();
+        ambient.Stop();
 
         // An aspect ratio below 1.4 (4:3 is about 1.33) gets a larger orthographic size and
         // anchors the top buttons lower.
@@ -28,11 +28,11 @@ public class ButMsWoods : MonoBehaviour
 
             // The payload is the button label and the target scene name, in that order, for
             // showBut4.
-            object[] myObjects2 = new object[2];
+            object[] butArgs = new object[2];
 
         if (Inventory.lang == 1)
         {
-            myObjects2[0] = "Вернуться";
+            butArgs[0] = "Вернуться";
 
             // takeListHore switches the text from the crying woman to the empty room.
             if (LookHore.takeListHore)
@@ -48,7 +48,7 @@ public class ButMsWoods : MonoBehaviour
         }
         if (Inventory.lang == 2)
         {
-            myObjects2[0] = "Go back";
+            butArgs[0] = "Go back";
 
             if (LookHore.takeListHore)
             {
@@ -63,7 +63,7 @@ public class ButMsWoods : MonoBehaviour
         }
         if (Inventory.lang == 3)
         {
-            myObjects2[0] = "Retourner en arrière";
+            butArgs[0] = "Retourner en arrière";
 
             if (LookHore.takeListHore)
             {
@@ -78,7 +78,7 @@ public class ButMsWoods : MonoBehaviour
         }
         if (Inventory.lang == 4)
         {
-            myObjects2[0] = "Zurückgehen";
+            butArgs[0] = "Zurückgehen";
 
             if (LookHore.takeListHore)
             {
@@ -93,8 +93,8 @@ public class ButMsWoods : MonoBehaviour
         }
         // Set for every language, so the return target stays fixed even when lang is outside 1 to
         // 4 and the label is null.
-        myObjects2[1] = "Scane13";
-        GameObject.Find("ContrlPanel").BroadcastMessage("showBut4", myObjects2,
+        butArgs[1] = "Scane13";
+        GameObject.Find("ContrlPanel").BroadcastMessage("showBut4", butArgs,
             SendMessageOptions.DontRequireReceiver);
     }
 }
