@@ -93,8 +93,8 @@ public class DarkScreamer : MonoBehaviour {
 	IEnumerator Light ()
 	{
 		yield return new WaitForSeconds(3f);
-		AudioSource audio2 = GameObject.Find ("electro_202").GetComponent<AudioSource> ();
-		audio2.Play ();
+		AudioSource electroAud = GameObject.Find ("electro_202").GetComponent<AudioSource> ();
+		electroAud.Play ();
 		mainOffRen.enabled = false;
 		mainDarkRen.enabled = true;
 
