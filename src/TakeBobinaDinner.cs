@@ -84,11 +84,11 @@ public class TakeBobinaDinner : MonoBehaviour {
 				telescop.enabled=false;
 				Inventory.showInventory = false;
 				GameObject.Find ("ContrlPanel").BroadcastMessage ("HideControls", SendMessageOptions.DontRequireReceiver);
-				SpriteRenderer bobinaen = GetComponent<SpriteRenderer> ();
+				SpriteRenderer bobinaren = GetComponent<SpriteRenderer> ();
 				// Reel is shown only under the same rule as the Destroy check in Start.
 				if (Inventory.bobinaKol < 2 && !Inventory.bobinaInv)
 				{
-					bobinaen.enabled = true;
+					bobinaren.enabled = true;
 					objcol.enabled = true;
 				}
 				StartCoroutine ("Time");
@@ -152,8 +152,8 @@ public class TakeBobinaDinner : MonoBehaviour {
 						GameObject.Find ("ContrlPanel").BroadcastMessage ("changeText", "Corpse strahlt Gestank. Im Zimmer ist eine bedrückende Atmosphäre.", SendMessageOptions.DontRequireReceiver);
 					}
 				}
-				SpriteRenderer bobinaen = GetComponent<SpriteRenderer> ();
-				bobinaen.enabled = false;
+				SpriteRenderer bobinaren = GetComponent<SpriteRenderer> ();
+				bobinaren.enabled = false;
 				objcol.enabled = false;
 				StartCoroutine ("Time");
 			}
