@@ -71,13 +71,13 @@ public class cartinaPush : MonoBehaviour {
 			audio = GetComponent<AudioSource>();
 			audio.Play();
 		yield return new WaitForSeconds(0.005f);
-		for(int num1=0; num1<60; num1++){
+		for(int i=0; i<60; i++){
 			cart.transform.Rotate(0, 0, 0.9f);
 			// The wait is shorter than a frame, so each step in effect takes one frame and the
 			// speed follows the frame rate.
 			yield return new WaitForSeconds(0.00005f);
 		}
-		for(int num1=0; num1<20; num1++){
+		for(int i=0; i<20; i++){
 			cart.transform.Rotate(0, 0, -0.9f);
 			yield return new WaitForSeconds(0.00005f);
 		}
@@ -85,7 +85,7 @@ public class cartinaPush : MonoBehaviour {
 		float y=2.77f;
 		// 30 steps move it by x -0.3 and y -3.0, from (0.42, 2.77) to (0.12, -0.23), the same spot
 		// Start uses after a reload.
-		for(int num1=0; num1<30; num1++){
+		for(int i=0; i<30; i++){
 			cart.transform.position=new Vector3(x, y, 0);
 			cart.transform.Rotate(0, 0, -0.9f);
 			yield return new WaitForSeconds(0.0000002f);
@@ -94,20 +94,20 @@ public class cartinaPush : MonoBehaviour {
 		}
 		anchorAud.Play();
 		// Bounce: up 0.2 over 10 steps, then down 0.2, ending on the same resting y.
-		for(int num1=0; num1<10; num1++){
+		for(int i=0; i<10; i++){
 			cart.transform.position=new Vector3(x, y, 0);
 			cart.transform.Rotate(0, 0, -0.9f);
 			yield return new WaitForSeconds(0.0000002f);
 			y=y+0.02f;
 		}
 
-		for(int num1=0; num1<10; num1++){
+		for(int i=0; i<10; i++){
 			cart.transform.position=new Vector3(x, y, 0);
 			cartin.transform.Rotate(0, 0, -0.9f);
 			yield return new WaitForSeconds(0.0000002f);
 			y=y-0.02f;
 		}
-		for(int num1=0; num1<10; num1++){
+		for(int i=0; i<10; i++){
 			cart.transform.position=new Vector3(x, y, 0);
 			cartin.transform.Rotate(0, 0, 0.9f);
 			yield return new WaitForSeconds(0.0000002f);
