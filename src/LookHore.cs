@@ -51,8 +51,7 @@ using System.Collections;
 		// When takeListHore is already true, the girl is removed here, but girlCol and girlRen
 		// still hold references to the destroyed object.
 		if (takeListHore){
-		GameObject kitchen = GameObject.Find("girl");
-		Destroy(kitchen);
+		Destroy(GameObject.Find("girl"));
 		}
 
 		;} 

@@ -96,8 +96,7 @@ public class SafeScreen : MonoBehaviour
 			// the sound and restarting Time3.
 			if (safeOpenCol.Raycast (ray, out hit, 100.0F) && cartinaPush.cartdown && !safeOpenren.enabled && OpenLock.lockOpen) 
 			{
-				var play = GetComponent<AudioSource> ();
-				play.Play ();
+				GetComponent<AudioSource> ().Play ();
 
 				RightCol.enabled = false;
 				triangleCol.enabled = false;

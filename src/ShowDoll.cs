@@ -155,8 +155,7 @@ public class ShowDoll : MonoBehaviour
 
 		// Moves the screamer in front of the scene before its sound plays.
 		Screamer.transform.position = new Vector3(0f, 0f, -0.495f);
-		var dollRen = GetComponent<SpriteRenderer> ();
-		dollRen.enabled = false;
+		GetComponent<SpriteRenderer> ().enabled = false;
 		deadScane2.dead = true;
 
 		ScreamerAud.Play ();
