@@ -4,12 +4,12 @@ public class ButBathroom : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
-		AudioSource audio3=GameObject.Find("HouseAmbient").GetComponent<AudioSource>();
-		audio3.Stop();
+		AudioSource ambient=GameObject.Find("HouseAmbient").GetComponent<AudioSource>();
+		ambient.Stop();
 
 		// Screens narrower than about 7:5 (for example 4:3, which is 1.33) get a larger camera
 		// size and lowered menu and bag buttons, so the scene fits.
-		if((float)Screen.width/(float)Screen.height<1.4f){
+		if((float)Screen.width/Screen.height<1.4f){
 			GameObject.Find ("Main Camera").GetComponent<Camera>().orthographicSize=6.5f;
 			RectTransform rt=GameObject.Find("MenuBut").GetComponent<RectTransform>();
 			rt.anchorMin = new Vector2(0f,0.885f);
