@@ -24,8 +24,8 @@ public class Number1 : MonoBehaviour
         if (Input.GetMouseButtonDown(0))
         {
             RaycastHit castHit;
-            Ray castPoin = Camera.main.ScreenPointToRay(Input.mousePosition);
-            if (numCol.Raycast(castPoin, out castHit, 100))
+            Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition);
+            if (numCol.Raycast(ray, out castHit, 100))
             {
                 num++;
                 if (num == 10) { num = 0; }
