@@ -28,7 +28,7 @@ public class ButHall : MonoBehaviour
 
         // Narrower screens than about 1.4:1 (for example 4:3 = 1.33) get a larger orthographic
         // size and lowered menu and bag buttons so the view still fits.
-        float screenRatio = (float)Screen.width / (float)Screen.height;
+        float screenRatio = (float)Screen.width / Screen.height;
         if (screenRatio < 1.4f)
         {
             GameObject.Find("Main Camera").GetComponent<Camera>().orthographicSize = 6.5f;

@@ -21,7 +21,7 @@ public class ButWoods : MonoBehaviour {
 
         // Same narrow-screen layout change as the attic; keep the values in step so the buttons do
         // not jump between scenes.
-        if((float)Screen.width/(float)Screen.height < 1.4f){ //ipad resize ui
+        if((float)Screen.width/Screen.height < 1.4f){ //ipad resize ui
             GameObject.Find("Main Camera").GetComponent<Camera>().orthographicSize = 6.5f;
             RectTransform rt1 = GameObject.Find("MenuBut").GetComponent<RectTransform>();
             rt1.anchorMin = new Vector2 (0f, 0.885f);

@@ -45,7 +45,7 @@ public class TheEnd : MonoBehaviour
             // Below 1.4 (4:3 gives 1.33) the orthographic size becomes 6.5 so more of the scene
             // fits on narrower screens. Wider ratios such as 16:9 (1.78) keep the scene's own
             // size.
-            if ((float)(Screen.width) / (float)(Screen.height) < 1.4f)
+            if ((float)(Screen.width) / (Screen.height) < 1.4f)
         {GameObject.Find("Main Camera").GetComponent<Camera>().orthographicSize = 6.5f;}
     
     }
