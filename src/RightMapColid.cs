@@ -22,8 +22,8 @@ public class RightMapColid : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		BoxCollider HealthColider = GetComponent<BoxCollider> ();
-		SpriteRenderer renderHealth = GetComponent<SpriteRenderer>();
+		BoxCollider closeUpColider = GetComponent<BoxCollider> ();
+		SpriteRenderer renderCloseUp = GetComponent<SpriteRenderer>();
 		if (Input.GetMouseButtonDown (0)) {
 			RaycastHit hit;
 			Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition);
@@ -33,7 +33,7 @@ public class RightMapColid : MonoBehaviour {
 				RightMapColider.enabled = false;
 				ListColid.enabled = false;
 				ListRender.enabled = false;
-				renderHealth.enabled = true;
+				renderCloseUp.enabled = true;
 				Inventory.showInventory = false;
 				GameObject.Find ("ContrlPanel").BroadcastMessage ("HideControls", SendMessageOptions.DontRequireReceiver);
 				StartCoroutine ("Poster");
@@ -44,15 +44,15 @@ public class RightMapColid : MonoBehaviour {
 		if (Input.GetMouseButtonDown (0)) {
 			RaycastHit hit;
 			Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition);
-			if(HealthColider.Raycast(ray, out hit, 100.0F)){
-				HealthColider.enabled = false;
+			if(closeUpColider.Raycast(ray, out hit, 100.0F)){
+				closeUpColider.enabled = false;
 				RightMapColider.enabled = true;
 				// The list is restored only if the diary has not been taken.
 				if (!Inventory.diaryinv) {
 				ListRender.enabled = true;
 				ListColid.enabled = true;
 				}
-				renderHealth.enabled = false;
+				renderCloseUp.enabled = false;
 				GameObject.Find ("ContrlPanel").BroadcastMessage ("ShowControls", SendMessageOptions.DontRequireReceiver);
 				GameObject.Find ("ContrlPanel").BroadcastMessage ("Showbut34", SendMessageOptions.DontRequireReceiver);
 				StartCoroutine ("PosterOff");
