@@ -15,7 +15,7 @@ private BoxCollider LeftLockCol;
 private BoxCollider RightLockCol;
 private BoxCollider smallChemCol;
 private BoxCollider lockRightCol;
-private BoxCollider lockLefttCol;
+private BoxCollider lockLeftCol;
 private BoxCollider BlurOffCol;
 private BoxCollider OpenBoxCol;
 private SpriteRenderer LeftLockRen;
@@ -97,7 +97,7 @@ LeftLockCol = LeftLock.GetComponent<BoxCollider>();
 RightLockCol = RightLock.GetComponent<BoxCollider>();
 smallChemCol = smallChem.GetComponent<BoxCollider>();
 lockRightCol = GameObject.Find("lockRightCol").GetComponent<BoxCollider>();
-lockLefttCol = GameObject.Find("lockLeftCol").GetComponent<BoxCollider>();
+lockLeftCol = GameObject.Find("lockLeftCol").GetComponent<BoxCollider>();
 BlurOffCol = BlurOff.GetComponent<BoxCollider>();
 OpenBoxCol = OpenBox.GetComponent<BoxCollider>();
 
@@ -148,7 +148,7 @@ yield return new WaitForSeconds (0.0005f);
 BlurRen.color = new Color(1, 1, 1, i);
 }
 BlurOffCol.enabled = true;
-lockLefttCol.enabled = true;
+lockLeftCol.enabled = true;
 lockRightCol.enabled = true;
 }
 
@@ -208,7 +208,7 @@ num4Col.enabled = true;
 /// </summary>
 IEnumerator TimeLeftOff () {
 yield return new WaitForSeconds (0.1f);
-lockLefttCol.enabled = true;
+lockLeftCol.enabled = true;
 	if (!RightLockRen.enabled) {
 BlurOffCol.enabled = true;
 }
@@ -259,7 +259,7 @@ Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition);
 
 // Clicks on the lock hotspots are excluded here so that opening a lock never also counts as a
 // click on the suitcase or the exit.
-if (Input.GetMouseButtonDown(0) && !lockLefttCol.Raycast(ray,out hit, 100.0f) && !lockRightCol.Raycast(ray,out hit, 100.0f)){
+if (Input.GetMouseButtonDown(0) && !lockLeftCol.Raycast(ray,out hit, 100.0f) && !lockRightCol.Raycast(ray,out hit, 100.0f)){
 
 if (smallChemCol.Raycast(ray,out hit, 100.0f)){
 Inventory.showInventory = false;
@@ -357,15 +357,15 @@ GameObject.Find("ContrlPanel").BroadcastMessage("ShowControls", SendMessageOptio
 GameObject.Find("ContrlPanel").BroadcastMessage("Showbut34", SendMessageOptions.DontRequireReceiver);
 StartCoroutine("BlurEffectOff");
 bigChemRen.enabled = false;
-lockLefttCol.enabled = false;
+lockLeftCol.enabled = false;
 lockRightCol.enabled = false;
 BlurOffCol.enabled = false;
 }
 
 }
 if (Input.GetMouseButtonDown(0)){
-if (lockLefttCol.Raycast(ray,out hit, 100.0f)){
-lockLefttCol.enabled = false;
+if (lockLeftCol.Raycast(ray,out hit, 100.0f)){
+lockLeftCol.enabled = false;
 LeftLockRen.enabled = true;
 StartCoroutine("TimeLeftOn");
 // Each digit is told "numCount" when the lock opens, presumably to redraw its value; receivers are
@@ -452,7 +452,7 @@ num4Col.enabled = false;
 RightLockRen.enabled = false;
 LeftLockRen.enabled = false;
 bigChemRen.enabled = false;
-lockLefttCol.enabled = false;
+lockLeftCol.enabled = false;
 lockRightCol.enabled = false;
 BlurOffCol.enabled = false;
 LeftLockCol.enabled = false;
