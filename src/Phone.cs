@@ -18,7 +18,7 @@ public class Phone : MonoBehaviour {
 	/// Dialled digits as text. Set to null when the handset is lifted. Each key press appends its
 	/// text, so after pressing 2, 0, 2 this holds "202".
 	/// </summary>
-	private string i;
+	private string dialled;
 
 	private GameObject map;
 	private GameObject health;
@@ -328,7 +328,7 @@ public class Phone : MonoBehaviour {
 
 				// In C# concatenating null with a value gives just that value's text, so the first
 				// digit after lifting starts a fresh number.
-				i = null;
+				dialled = null;
 	
 				// phone2Col is enabled only after the delay, so the click that lifts the handset
 				// cannot also hang it up in this frame.
@@ -466,7 +466,7 @@ public class Phone : MonoBehaviour {
 				// without pressing send.
 				if (phone2Ren.enabled)
 		        {
-					i = i+1;
+					dialled = dialled+1;
 					StartCoroutine ("Sound");
 				}
 			}
@@ -481,7 +481,7 @@ public class Phone : MonoBehaviour {
 
 				if (phone2Ren.enabled)
 				{
-					i = i+2;
+					dialled = dialled+2;
 					StartCoroutine ("Sound");
 				}
 			}
@@ -496,7 +496,7 @@ public class Phone : MonoBehaviour {
 
 				if (phone2Ren.enabled)
 				{
-					i = i+3;
+					dialled = dialled+3;
 					StartCoroutine ("Sound");
 				}
 			}
@@ -511,7 +511,7 @@ public class Phone : MonoBehaviour {
 
 				if (phone2Ren.enabled)
 				{
-					i = i+4;
+					dialled = dialled+4;
 					StartCoroutine ("Sound");
 				}
 			}
@@ -526,7 +526,7 @@ public class Phone : MonoBehaviour {
 
 				if (phone2Ren.enabled)
 				{
-					i = i+5;
+					dialled = dialled+5;
 					StartCoroutine ("Sound");
 				}
 			}
@@ -541,7 +541,7 @@ public class Phone : MonoBehaviour {
 
 				if (phone2Ren.enabled)
 				{
-					i = i+6;
+					dialled = dialled+6;
 					StartCoroutine ("Sound");
 				}
 			}
@@ -556,7 +556,7 @@ public class Phone : MonoBehaviour {
 
 				if (phone2Ren.enabled)
 				{
-					i = i+7;
+					dialled = dialled+7;
 					StartCoroutine ("Sound");
 				}
 			}
@@ -571,7 +571,7 @@ public class Phone : MonoBehaviour {
 
 				if (phone2Ren.enabled)
 				{
-					i = i+8;
+					dialled = dialled+8;
 					StartCoroutine ("Sound");
 				}
 			}
@@ -586,7 +586,7 @@ public class Phone : MonoBehaviour {
 
 				if (phone2Ren.enabled)
 				{
-					i = i+9;
+					dialled = dialled+9;
 					StartCoroutine ("Sound");
 				}
 			}
@@ -604,7 +604,7 @@ public class Phone : MonoBehaviour {
 					// Star appends the text "111" and send appends "222", not single symbols. So
 					// 2, star gives "2111", and a number containing either key matches none of the
 					// special numbers.
-					i = i+111;
+					dialled = dialled+111;
 					StartCoroutine ("Sound");
 				}
 			}
@@ -620,7 +620,7 @@ public class Phone : MonoBehaviour {
 				if (phone2Ren.enabled)
 				{
 					// Appends "0" as text, so 0 is a real digit here, not a no-op.
-					i = i+0;
+					dialled = dialled+0;
 					StartCoroutine ("Sound");
 				}
 			}
@@ -635,7 +635,7 @@ public class Phone : MonoBehaviour {
 
 				if (phone2Ren.enabled)
 				{
-					i = i+222;
+					dialled = dialled+222;
 					StartCoroutine ("Sound");
 				}
 			}
@@ -690,7 +690,7 @@ public class Phone : MonoBehaviour {
 
 		yield return new WaitForSeconds(0.01f);
 		// The four special numbers skip the tone so their own sound plays alone.
-		if (i != "202" && i != "911" && i != "80085" && i != "666")
+		if (dialled != "202" && dialled != "911" && dialled != "80085" && dialled != "666")
 		{
 			gudkiAud.Play ();
 		}
@@ -698,7 +698,7 @@ public class Phone : MonoBehaviour {
 
 		// 202 works only after key4found is set and only once, guarded by openPicMan. Dialling it
 		// earlier gives silence and no tone.
-		if (i == "202" && PlayBobina.key4found && !openPicMan)
+		if (dialled == "202" && PlayBobina.key4found && !openPicMan)
 		{
 			// Inventory.lang picks the recording. 1 plays the phone202 source, and any other value
 			// plays "202 (1)".
@@ -718,19 +718,19 @@ public class Phone : MonoBehaviour {
 		}
 
 		// These hidden numbers have no prerequisite and play every time they are dialled.
-		if (i == "80085")
+		if (dialled == "80085")
 		{
 			AudioSource Galya = GameObject.Find("Galya").GetComponent<AudioSource>();
 			Galya.Play ();
 		}
 
-		if (i == "666")
+		if (dialled == "666")
 		{
 			AudioSource konami = GameObject.Find("konami").GetComponent<AudioSource>();
 			konami.Play ();
 		}
 
-		if (i == "911")
+		if (dialled == "911")
 		{
 			nine2Aud.Play ();
 		}
