@@ -67,8 +67,8 @@ public class Woods : MonoBehaviour {
 				// Stops whichever ambience source ShowWoods started: wood1's source for lang 1,
 				// noise's source for every other value.
 				if(Inventory.lang == 1){
-				AudioSource wwoodsNoise = GameObject.Find("wood1").GetComponent<AudioSource>();
-				wwoodsNoise.Stop();}
+				AudioSource woodsNoise = GameObject.Find("wood1").GetComponent<AudioSource>();
+				woodsNoise.Stop();}
 				else{
 				AudioSource woodsNoise = GameObject.Find("noise").GetComponent<AudioSource>();
 				woodsNoise.Stop();}
@@ -115,8 +115,8 @@ public class Woods : MonoBehaviour {
 		// Language codes used throughout are 1 to 4, one branch each. With any other value no
 		// monologue, button label or ending text is set, though the noise source still plays.
 		if (Inventory.lang == 1) {
-			AudioSource wwoodsNoise = GameObject.Find("wood1").GetComponent<AudioSource>();
-			wwoodsNoise.Play ();
+			AudioSource woodsNoise = GameObject.Find("wood1").GetComponent<AudioSource>();
+			woodsNoise.Play ();
 		}
 		else{
 			AudioSource woodsNoise = GameObject.Find("noise").GetComponent<AudioSource>();
