@@ -30,14 +30,14 @@ public class ManHall : MonoBehaviour {
             AudioSource audio = GetComponent<AudioSource>();
             audio.Play();
             {
-                float temp = 0;
+                float step = 0;
                 // 40 steps of 0.05 move x right by 2.0, from 11.73 to 13.73.
-                while (temp < 40)
+                while (step < 40)
                 {
                     yield return new WaitForSeconds(0.0004f);
                     transform.position = new Vector3(c, b, 0 - 0.18f);
                     c = c + 0.05f;
-                    temp = temp + 1;
+                    step = step + 1;
                 }
             }
         }
@@ -57,24 +57,24 @@ public class ManHall : MonoBehaviour {
             while (i < 5)
             {
                 {
-                    float temp = 0;
-                    while (temp < 10)
+                    float step = 0;
+                    while (step < 10)
                     {
                         yield return new WaitForSeconds(0.004f);
                         transform.position = new Vector3(c, b, 0 - 0.18f);
                         b = b + 0.05f;
-                        temp = temp + 1;
+                        step = step + 1;
                     }
                 }
                 yield return new WaitForSeconds(0.1f);
                 {
-                    float temp = 0;
-                    while (temp < 3)
+                    float step = 0;
+                    while (step < 3)
                     {
                         yield return new WaitForSeconds(0.004f);
                         transform.position = new Vector3(c, b, 0 - 0.18f);
                         b = b - 0.05f;
-                        temp = temp + 1;
+                        step = step + 1;
                     }
                 }
                 i = i + 1;
