@@ -17,7 +17,7 @@ public class BabyForest : MonoBehaviour {
 
 		// Aspect below 1.4 (e.g. 4:3 gives 1.33) widens the orthographic view and moves the menu
 		// and bag buttons to 88.5% height.
-		if ((float) Screen.width / (float) Screen.height < 1.4f) { 
+		if ((float) Screen.width / Screen.height < 1.4f) { 
 			GameObject.Find("Main Camera").GetComponent<Camera>().orthographicSize = 6.5f;
 			RectTransform rectTrans = GameObject.Find("MenuBut").GetComponent<RectTransform>();
 			rectTrans.anchorMin = new Vector2(0, 0.885f);

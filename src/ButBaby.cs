@@ -23,7 +23,7 @@ public class ButBaby : MonoBehaviour
 
         // Same 1.4 aspect rule as the other scenes. On narrow screens the menu and bag buttons
         // also get their lower anchors raised to 0.885 of the height.
-        if ((float)(Screen.width) / (float)(Screen.height) < 1.4f)
+        if ((float)(Screen.width) / (Screen.height) < 1.4f)
         {
             GameObject.Find("Main Camera").GetComponent<Camera>().orthographicSize = 6.5f;
 

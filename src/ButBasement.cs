@@ -11,7 +11,7 @@ public class ButBasement : MonoBehaviour {
         // The menu is switched off while in the basement.
         GameObject.Find("MenuBut").BroadcastMessage("offMenu", SendMessageOptions.DontRequireReceiver);
         // Only the bag button is moved here, because the menu is turned off above.
-        if ((float)Screen.width / (float)Screen.height < 1.4f) {
+        if ((float)Screen.width / Screen.height < 1.4f) {
             GameObject.Find("Main Camera").GetComponent<Camera>().orthographicSize = 6.5f;
             RectTransform bagBut = GameObject.Find("BagBut").GetComponent<RectTransform>();
             bagBut.anchorMin = new Vector2(0.9f, 0.885f);

@@ -12,7 +12,7 @@ public class ButCrest : MonoBehaviour
     /// </summary>
     void Start()
     {
-        if ((float)(Screen.width) / (float)(Screen.height) < 1.4f)
+        if ((float)(Screen.width) / (Screen.height) < 1.4f)
         {
             GameObject.Find("Main Camera").GetComponent<Camera>().orthographicSize = 6.5f;
 

@@ -23,7 +23,7 @@ public class ButLeftHouse : MonoBehaviour {
         }
 
         // Uses the same narrow-screen layout as the opening scene.
-        if ((float)Screen.width / (float)Screen.height < 1.4f)
+        if ((float)Screen.width / Screen.height < 1.4f)
         {
             GameObject.Find("Main Camera").GetComponent<Camera>().orthographicSize = 6.5f;
 

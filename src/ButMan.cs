@@ -10,7 +10,7 @@ public class ButMan : MonoBehaviour {
 	void Start () {
 // Below an aspect ratio of 1.4 (for example 4:3 = 1.33) the camera zooms out and the top buttons
 // are lowered so nothing is cut off.
-if (((float)Screen.width / (float)Screen.height) < 1.4f){
+if (((float)Screen.width / Screen.height) < 1.4f){
 GameObject.Find("Main Camera").GetComponent<Camera>().orthographicSize = 6.5f;
 RectTransform MenuBut = GameObject.Find("MenuBut").GetComponent<RectTransform>();
 MenuBut.anchorMin = new Vector2(0f, 0.885f);

@@ -13,7 +13,7 @@ public class ButWell : MonoBehaviour
         // A width-to-height ratio under 1.4 (for example 4:3, which is 1.33) gets a larger
         // orthographic size, so more of the scene fits, and the menu and bag buttons drop to 88.5%
         // of the height.
-        if ((float)Screen.width / (float)Screen.height < 1.4f)
+        if ((float)Screen.width / Screen.height < 1.4f)
         {
             GameObject.Find("Main Camera").GetComponent<Camera>().orthographicSize = 6.5f;
 

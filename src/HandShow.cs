@@ -21,7 +21,7 @@ public class HandShow : MonoBehaviour
     {
         // Narrow aspect ratios (below 1.4, e.g. 4:3 gives 1.33) get a larger orthographic size and
         // lower anchors for the menu and bag buttons.
-        if ((float)Screen.width / (float)Screen.height < 1.4f)
+        if ((float)Screen.width / Screen.height < 1.4f)
         {
 
             GameObject.Find("Main Camera").GetComponent<Camera>().orthographicSize = 6.5f;
