@@ -145,11 +145,11 @@ public class HandShow : MonoBehaviour
     {
 	 if (Input.GetMouseButtonDown(0))
         {
-            RaycastHit castHit;
-            Ray castPoin = Camera.main.ScreenPointToRay(Input.mousePosition);
+            RaycastHit hit;
+            Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition);
             // Limited to 100 units along the camera ray; only clicks on this object's own collider
             // count.
-            if (keycolid.Raycast(castPoin, out castHit, 100))
+            if (keycolid.Raycast(ray, out hit, 100))
             {
                     // Taking the key needs both the second inventory button active and the
                     // combined item held; both flags are cleared so the item is used up.
@@ -186,7 +186,7 @@ public class HandShow : MonoBehaviour
             }
             // The two hint checks below run independently of the pickup, so several messages can
             // be sent on the same click; the last changeText sent is the one shown.
-            if (keycolid.Raycast(castPoin, out castHit, 100))
+            if (keycolid.Raycast(ray, out hit, 100))
             {
                 if(Inventory.buttonInv3 || Inventory.buttonInv2)
                 {
@@ -212,7 +212,7 @@ public class HandShow : MonoBehaviour
                     }
                 }
             }
-            if (keycolid.Raycast(castPoin, out castHit, 100))
+            if (keycolid.Raycast(ray, out hit, 100))
             {
                 if (Inventory.buttonInv3 || Inventory.buttonInv2)
                 {
