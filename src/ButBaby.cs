@@ -27,10 +27,10 @@ public class ButBaby : MonoBehaviour
         {
             GameObject.Find("Main Camera").GetComponent<Camera>().orthographicSize = 6.5f;
 
-            RectTransform btnMaps1 = GameObject.Find("MenuBut").GetComponent<RectTransform>();
-            btnMaps1.anchorMin = new Vector2(0f, 0.885f);
-            RectTransform btnMaps2 = GameObject.Find("BagBut").GetComponent<RectTransform>();
-            btnMaps2.anchorMin = new Vector2(0.9f, 0.885f);
+            RectTransform menuBut = GameObject.Find("MenuBut").GetComponent<RectTransform>();
+            menuBut.anchorMin = new Vector2(0f, 0.885f);
+            RectTransform bagBut = GameObject.Find("BagBut").GetComponent<RectTransform>();
+            bagBut.anchorMin = new Vector2(0.9f, 0.885f);
         }
 
 
