@@ -72,13 +72,13 @@ public class GirlInv : MonoBehaviour
     IEnumerator Screamer()
     {
         yield return new WaitForSeconds(2f);
-        GameObject manScreamer = GameObject.Find("woman_screamer");
-        SpriteRenderer spritewoman = manScreamer.GetComponent<SpriteRenderer>();
+        GameObject womanScreamer = GameObject.Find("woman_screamer");
+        SpriteRenderer spritewoman = womanScreamer.GetComponent<SpriteRenderer>();
         spritewoman.enabled = true;
         // Set as soon as the scare sprite appears, before its rise starts.
         deadScane2.dead = true;
 
-        AudioSource audio = manScreamer.GetComponent<AudioSource>();
+        AudioSource audio = womanScreamer.GetComponent<AudioSource>();
         {
             audio.Play();
             // 15 positions starting at y -10.14, each 0.7236 higher, end at about y -0.01. The
@@ -86,7 +86,7 @@ public class GirlInv : MonoBehaviour
             float k = -10.14f;
             for (int i = 0; i < 15; i++)
             {
-                manScreamer.transform.position = new Vector3(0f, k, -1.4f);
+                womanScreamer.transform.position = new Vector3(0f, k, -1.4f);
                 k += 0.7236f;
                 yield return new WaitForSeconds(0.00005f);
             }
