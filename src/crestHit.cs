@@ -31,9 +31,9 @@ public class crestHit : MonoBehaviour {
         // soundCry2 is set when the crucifix is taken, so the crying restarts on scene entry only
         // while the crucifix has never been removed.
         if (!soundCry2) {
-            AudioSource audio10 = GameObject.Find("baby_crying").GetComponent<AudioSource>();
-            audio10.volume = 1;
-            audio10.Play();
+            AudioSource audio = GameObject.Find("baby_crying").GetComponent<AudioSource>();
+            audio.volume = 1;
+            audio.Play();
         }
         // If the crucifix is still held, it starts hidden and unclickable, and the pram accepts
         // clicks so the crucifix can be returned.
