@@ -21,10 +21,10 @@ public class PosterColid : MonoBehaviour {
     void Update () {
         if (Input.GetMouseButtonDown(0)) {
             RaycastHit hit;
-            Ray pos = Camera.main.ScreenPointToRay(Input.mousePosition);
+            Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition);
             // The poster collider enabled here is not tested on the same click: the close below
             // is an else.
-            if (GetComponent<BoxCollider>().Raycast(pos, out hit, 100)) {
+            if (GetComponent<BoxCollider>().Raycast(ray, out hit, 100)) {
                 SpriteRenderer render = posterObj.GetComponent<SpriteRenderer>();
                 render.enabled = true;
                 posterOff.enabled = true;
@@ -45,7 +45,7 @@ public class PosterColid : MonoBehaviour {
 					GameObject.Find ("ContrlPanel").BroadcastMessage ("changeText", "Foto von der Familie des Besitzers des Hauses, scheinbar — Hotel. Alle Personen, außer dem Gesicht Junge, verdorben. Das Gesicht des Jungen scheint Ihnen vertraut.", SendMessageOptions.DontRequireReceiver);
 				}
             }
-            else if (posterOff.Raycast(pos, out hit, 100)) {
+            else if (posterOff.Raycast(ray, out hit, 100)) {
                 render.enabled = false;
                 posterOff.enabled = false;
                 GetComponent<BoxCollider>().enabled = true;
