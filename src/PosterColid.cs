@@ -25,7 +25,6 @@ public class PosterColid : MonoBehaviour {
             // The poster collider enabled here is not tested on the same click: the close below
             // is an else.
             if (GetComponent<BoxCollider>().Raycast(ray, out hit, 100)) {
-                SpriteRenderer render = posterObj.GetComponent<SpriteRenderer>();
                 render.enabled = true;
                 posterOff.enabled = true;
                 // Only one of the two colliders is enabled at a time, so each click switches
