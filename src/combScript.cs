@@ -13,9 +13,9 @@ public class CombScript : MonoBehaviour
 		combcolid = GetComponent<BoxCollider> ();
 			// On screens narrower than 1.4:1 (such as 4:3) the comb is moved to y 5.99.
 			if (((float)Screen.width / Screen.height < 1.4f)) {
-				Vector3 posCool = gameObject.transform.position;
-				posCool.y = 5.99f;
-				gameObject.transform.position = posCool;
+				Vector3 pos = gameObject.transform.position;
+				pos.y = 5.99f;
+				gameObject.transform.position = pos;
 		}
 	}
 	
