@@ -12,14 +12,14 @@ public class ButCrest : MonoBehaviour
     /// </summary>
     void Start()
     {
-        if ((float)(Screen.width) / (float)(Screen.height) < 1.4f)
+        if ((float)(Screen.width) / (Screen.height) < 1.4f)
         {
             GameObject.Find("Main Camera").GetComponent<Camera>().orthographicSize = 6.5f;
 
-            RectTransform btnMaps1 = GameObject.Find("MenuBut").GetComponent<RectTransform>();
-            btnMaps1.anchorMin = new Vector2(0f, 0.885f);
-            RectTransform btnMaps2 = GameObject.Find("BagBut").GetComponent<RectTransform>();
-            btnMaps2.anchorMin = new Vector2(0.9f, 0.885f);
+            RectTransform menuBut = GameObject.Find("MenuBut").GetComponent<RectTransform>();
+            menuBut.anchorMin = new Vector2(0f, 0.885f);
+            RectTransform bagBut = GameObject.Find("BagBut").GetComponent<RectTransform>();
+            bagBut.anchorMin = new Vector2(0.9f, 0.885f);
         }
 
 
