@@ -23,9 +23,9 @@ public class Number1 : MonoBehaviour
 
         if (Input.GetMouseButtonDown(0))
         {
-            RaycastHit castHit;
+            RaycastHit hit;
             Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition);
-            if (numCol.Raycast(ray, out castHit, 100))
+            if (numCol.Raycast(ray, out hit, 100))
             {
                 num++;
                 if (num == 10) { num = 0; }
